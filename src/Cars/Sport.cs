@@ -1,0 +1,85 @@
+public class SportCar : CarData
+{
+	public SportCar()
+	{
+        mUnits.Add(new UnitData("P_DrazekKier_L", "-X", "P_KoncDrazka_L"));
+        mUnits.Add(new UnitData("P_DrazekKier_P", "-X", "P_KoncDrazka_P"));
+        mUnits.Add(new UnitData("P_KoncDrazka_L", "X"));
+        mUnits.Add(new UnitData("P_KoncDrazka_P", "X"));
+        mUnits.Add(new UnitData("P_Katalizator", "Z", "P_WydRura2V6"));
+        mUnits.Add(new UnitData("P_PrzegubL", "X"));
+        mUnits.Add(new UnitData("P_PrzegubP", "-X"));
+        mUnits.Add(new UnitData("P_PrzekladniaV6", "Y", "P_DrazekKier_L", "P_DrazekKier_P"));
+        mUnits.Add(new UnitData("P_Sprezyna_L", "Y", "P_WahaczTL"));
+        mUnits.Add(new UnitData("P_Sprezyna_P", "Y", "P_WahaczTP"));
+        mUnits.Add(new UnitData("P_WahaczPL", "-Y", "P_WahaczTuleja_L"));
+        mUnits.Add(new UnitData("P_WahaczPP", "-Y", "P_WahaczTuleja_P"));
+        mUnits.Add(new UnitData("P_WahaczTL", "-Y", "P_WydTlumik1LV6"));
+        mUnits.Add(new UnitData("P_WahaczTP", "-Y", "P_WydTlumik1PV6"));
+        mUnits.Add(new UnitData("P_WahaczTuleja_L", "-Z"));
+        mUnits.Add(new UnitData("P_WahaczTuleja_P", "-Z"));
+        mUnits.Add(new UnitData("P_WydKolektorV6", "-Z", "P_WydRura3V6"));
+        mUnits.Add(new UnitData("P_WydRura2V6", "Z", "P_WydTlumik2V6"));
+        mUnits.Add(new UnitData("P_WydRura3V6", "Z", "P_Katalizator"));
+        mUnits.Add(new UnitData("P_WydTlumik1PV6", "Z"));
+        mUnits.Add(new UnitData("P_WydTlumik1LV6", "Z"));
+        mUnits.Add(new UnitData("P_WydTlumik2V6", "Z", "P_WydTlumik1PV6", "P_WydTlumik1LV6"));
+        mUnits.Add(new UnitData("S_Akumulator", "Y"));
+        mUnits.Add(new UnitData("S_Alternator", "X", "S_RozrzPasekV6"));
+        mUnits.Add(new UnitData("S_FiltrOleju", "Y", "S_FiltrOlejuPokrywa"));
+        mUnits.Add(new UnitData("S_FiltrOlejuPokrywa", "Y"));
+        mUnits.Add(new UnitData("S_FiltrPow", "Y", "S_FiltrPowObud"));
+        mUnits.Add(new UnitData("S_FiltrPowObud", "Y", "S_FiltrPowPrzeplyw"));
+        mUnits.Add(new UnitData("S_FiltrPowPrzeplyw", "-X", "S_FiltrPowPrzewodV6"));
+        mUnits.Add(new UnitData("S_FiltrPowPrzewodV6", "Y", "S_PokrywaV6"));
+        mUnits.Add(new UnitData("S_PokrywaV6", "Y"));
+        mUnits.Add(new UnitData("S_RozrusznikV6", "-X"));
+        mUnits.Add(new UnitData("S_RozrzNapinacz", "-X"));
+        mUnits.Add(new UnitData("S_RozrzPasekV6", "-X"));
+        mUnits.Add(new UnitData("S_RozrzPasekDV6", "-X", "S_RozrzNapinacz"));
+        mUnits.Add(new UnitData("S_RozrzPompa", "-X", "S_RozrzPasekDV6"));
+        mUnits.Add(new UnitData("S_RozrzRolka", "-X", "S_RozrzPasekV6", "S_RozrzPasekDV6"));
+        mUnits.Add(new UnitData("S_RozrzRolka2", "-X", "S_RozrzPasekV6", "S_RozrzPasekDV6"));
+        mUnits.Add(new UnitData("S_SkrzyniaV6P", "X", "S_RozrusznikV6"));
+        mUnits.Add(new UnitData("S_Swieca_1", "Y", "S_ZapPrzewodyPV6"));
+        mUnits.Add(new UnitData("S_Swieca_2", "Y", "S_ZapPrzewodyPV6"));
+        mUnits.Add(new UnitData("S_Swieca_3", "Y", "S_ZapPrzewodyPV6"));
+        mUnits.Add(new UnitData("S_Swieca_4", "Y", "S_ZapPrzewodyLV6"));
+        mUnits.Add(new UnitData("S_Swieca_5", "Y", "S_ZapPrzewodyLV6"));
+        mUnits.Add(new UnitData("S_Swieca_6", "Y", "S_ZapPrzewodyLV6"));
+        mUnits.Add(new UnitData("S_ZapModul_1", "-X", "S_ZapPrzewodyLV6"));
+        mUnits.Add(new UnitData("S_ZapModul_2", "X", "S_ZapPrzewodyPV6"));
+        mUnits.Add(new UnitData("S_ZapPrzewodyLV6", "Z", "S_PokrywaV6"));
+        mUnits.Add(new UnitData("S_ZapPrzewodyPV6", "-Z", "S_PokrywaV6"));
+        mUnits.Add(new UnitData("K1_AmortyzatorPLS", "Y", "K1_Lacznik", "K1_SprezynaP"));
+        mUnits.Add(new UnitData("K1_KlocekA", "-Z", "K1_Szczeki"));
+        mUnits.Add(new UnitData("K1_KlocekB", "-Z", "K1_Szczeki"));
+        mUnits.Add(new UnitData("K1_KoloS", "X"));
+        mUnits.Add(new UnitData("K1_Lacznik", "X", "K1_KoloS"));
+        mUnits.Add(new UnitData("K1_SprezynaP", "Y"));
+        mUnits.Add(new UnitData("K1_Szczeki", "-Z", "K1_KoloS"));
+        mUnits.Add(new UnitData("K1_Tarcza", "X", "K1_KlocekA", "K1_KlocekB"));
+        mUnits.Add(new UnitData("K2_AmortyzatorPPS", "Y", "K2_Lacznik", "K2_SprezynaP"));
+        mUnits.Add(new UnitData("K2_KlocekA", "-Z", "K2_Szczeki"));
+        mUnits.Add(new UnitData("K2_KlocekB", "-Z", "K2_Szczeki"));
+        mUnits.Add(new UnitData("K2_KoloS", "X"));
+        mUnits.Add(new UnitData("K2_Lacznik", "X", "K2_KoloS"));
+        mUnits.Add(new UnitData("K2_SprezynaP", "Y"));
+        mUnits.Add(new UnitData("K2_Szczeki", "-Z", "K2_KoloS"));
+        mUnits.Add(new UnitData("K2_Tarcza", "X", "K2_KlocekA", "K2_KlocekB"));
+        mUnits.Add(new UnitData("K3_AmortyzatorT", "Y"));
+        mUnits.Add(new UnitData("K3_KlocekA", "-Z", "K3_Szczeki"));
+        mUnits.Add(new UnitData("K3_KlocekB", "-Z", "K3_Szczeki"));
+        mUnits.Add(new UnitData("K3_KoloS", "X"));
+        mUnits.Add(new UnitData("K3_Szczeki", "-Z", "K3_KoloS"));
+        mUnits.Add(new UnitData("K3_Tarcza", "X", "K3_KlocekA", "K3_KlocekB"));
+        mUnits.Add(new UnitData("K4_AmortyzatorT", "Y"));
+        mUnits.Add(new UnitData("K4_KlocekA", "-Z", "K4_Szczeki"));
+        mUnits.Add(new UnitData("K4_KlocekB", "-Z", "K4_Szczeki"));
+        mUnits.Add(new UnitData("K4_KoloS", "X"));
+        mUnits.Add(new UnitData("K4_Szczeki", "-Z", "K4_KoloS"));
+        mUnits.Add(new UnitData("K4_Tarcza", "X", "K4_KlocekA", "K4_KlocekB"));
+    }
+	
+	public static CarData mData = new SportCar();
+}
