@@ -18,7 +18,7 @@ public class GuiOrders : GuiWindow
 		mBackground.SetSize((int)mRect.width, (int)mRect.height);
 
 		mOrders = new GuiList(true, 6.0f, 6.0f, Gui.mWidth - 12, (int)mRect.height, 100);
-		mOrders.SetOffset(Gui.mBackHeight);
+		mOrders.SetOffset(Gui.mBackHeight, false);
 
 		mButtonBack = new GuiButton(Content.mTextureMainMenu, 16, 75);
 		mButtonBack.SetPosition(mRect, 0, 0, EAlign.Down);

@@ -73,7 +73,7 @@ public class GuiPartBuy : GuiWindow
 		mPart = part;
 
 		mName.SetText(Localization.Get(mPart.mTranslate));
-		mIcon.SetData(Content.mTextureParts, mPart.mIcon);
+		mIcon.SetData(Content.mTextureParts, mPart.mIcon, 0f, 0f);
 		mIcon.SetPosition(mRect, 0, 50, EAlign.Up);
 		mPrice.SetText(Helper.ToCashSign(mPart.mPrice));
 		mPrice.SetPosition(mIcon, -20, 0, EAlign.Right);

@@ -48,7 +48,7 @@ public class GuiPartClientBuy : GuiWindow
 		mPart = part;
 
 		mPrice.SetText(Helper.ToCashSign(mPart.mPrice));
-		mIcon.SetData(Content.mTextureParts, mPart.mIcon);
+		mIcon.SetData(Content.mTextureParts, mPart.mIcon, 0f, 0f);
 		mIcon.SetPosition(mRect, 0, 30, EAlign.Up);
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class UnitData
 {
-	public UnitData(string name, string detachDir, string[] detached)
+	public UnitData(string name, string detachDir, params string[] detached)
 	{
 		mName = name;
 		mDetachDir = detachDir;

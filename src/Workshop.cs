@@ -1,0 +1,89 @@
+using UnityEngine;
+
+public class Workshop : MonoBehaviour
+{
+	public bool mTouch = false;
+
+	private bool mMoved = false;
+	private Vector2 mStart;
+	private Vector2 mLast;
+	private float mTapTime = -1f;
+	private RaycastHit mHit = new RaycastHit();
+
+	private float mDistanceMin = 0.5f;
+	private float mDistanceMax = 1.5f;
+
+	private void Awake()
+	{
+		Player.mWorkshop = this;
+	}
+
+	private void Update()
+	{
+		if (Gui.mState != EGuiState.Main || Gui.mInput != null)
+		{
+			mTouch = false;
+			return;
+		}
+
+		Transform camera = Camera.main.transform;
+		Vector3 pivot = Gui.mCameraPivot.position;
+
+		// Zoom
+		if (GuiInput.mZoom)
+		{
+			mTouch = false;
+
+			float start = Vector3.Distance(Gui.mCameraPosition, pivot);
+			float distance = Vector3.Distance(camera.position, pivot) - GuiInput.mZoomOffset * (Player.mSpeedZoom + Player.mFasterZoom * Player.mSpeedZoomFaster);
+			distance = Mathf.Clamp(distance, start * mDistanceMin, start * mDistanceMax);
+			camera.position = pivot + (camera.position - pivot).normalized * distance;
+			return;
+		}
+
+		// Touch
+		if (!mTouch && GuiInput.mIsDown && GuiInput.mOver == null)
+		{
+			mTouch = true;
+			mMoved = false;
+			mStart = mLast = GuiInput.mPosition;
+		}
+		else if (mTouch && !GuiInput.mIsDown)
+		{
+			mTouch = false;
+
+			if (!mMoved)
+				Tap();
+		}
+
+		// Rotate
+		if (mTouch)
+		{
+			if ((GuiInput.mPosition - mStart).magnitude > 10f)
+				mMoved = true;
+
+			float speed = Time.deltaTime * (Player.mSpeedRotation + Player.mFasterRotation * Player.mSpeedRotationFaster);
+			camera.RotateAround(pivot, Vector3.up, (GuiInput.mPosition.x - mLast.x) * speed);
+			camera.RotateAround(pivot, camera.right, (GuiInput.mPosition.y - mLast.y) * speed);
+			mLast = GuiInput.mPosition;
+		}
+	}
+
+	private void Tap()
+	{
+		// Double tap resets camera
+		if (Time.time - mTapTime < 0.3f && Player.mResetPosition)
+		{
+			mTapTime = -1f;
+			Camera.main.transform.position = Gui.mCameraPosition;
+			Camera.main.transform.LookAt(Gui.mCameraPivot);
+			return;
+		}
+		mTapTime = Time.time;
+
+		if (Player.mCar != null && Player.mCar.enabled && Physics.Raycast(Camera.main.ScreenPointToRay(GuiInput.mPositionWorld), out mHit))
+		{
+			Player.mCar.Touch(mHit.collider.transform);
+		}
+	}
+}

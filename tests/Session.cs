@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game the way example/ does, in a load context of its own, so each session begins like a fresh start of the program
+public class Session
+{
+	class Context : AssemblyLoadContext
+	{
+		protected override Assembly Load(AssemblyName name)
+		{
+			string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
+			return name.Name == "Game" || name.Name == "Example" ? LoadFromAssemblyPath(path) : null;
+		}
+	}
+
+	public string mData;
+	Assembly mGame;
+	MethodInfo mCommand;
+
+	public Session(string data = null, string lang = "en_US.UTF-8")
+	{
+		mData = data ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+		Environment.SetEnvironmentVariable("LANG", lang);
+		Context context = new Context();
+		Type program = context.LoadFromAssemblyName(new AssemblyName("Example")).GetType("Program");
+		mGame = context.LoadFromAssemblyName(new AssemblyName("Game"));
+		mCommand = program.GetMethod("Command");
+		program.GetMethod("Start").Invoke(null, new object[] { new string[] { mData } });
+	}
+
+	// Plays the commands as typed on the example's standard input, returns what they printed
+	public string Play(params string[] commands)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			foreach (string command in commands)
+				mCommand.Invoke(null, new object[] { command });
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	public string Screen()
+	{
+		return Play("screen");
+	}
+
+	// Logos, loading, tap to continue: the main screen
+	public string Start()
+	{
+		return Play("wait 6", "tap 400 240", "wait 2", "screen");
+	}
+
+	public object Get(string type, string field)
+	{
+		return mGame.GetType(type).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+	}
+
+	public int Int(string type, string field)
+	{
+		return Convert.ToInt32(Get(type, field));
+	}
+}
