@@ -79,7 +79,7 @@ public static class Scene
 			{
 				int g = "PSK".IndexOf(u.mName[0]);
 				int i = count[g]++;
-				GameObject unit = Add(u.mName, groups[g], (i % 15 - 7f) * 0.4f, (3.5f - g * 3 - i / 15) * 0.4f, 0f, true);
+				GameObject unit = Add(u.mName, groups[g], (i % 15 - 7f) * 0.45f, (3.5f - g * 3 - i / 15) * 0.4f, 0f, true);
 				Add("Kolizja", unit.transform, 0f, 0f, 0f, false).AddComponent<SphereCollider>();
 			}
 			car.AddComponent<Car>();
