@@ -58,16 +58,31 @@ public class Session
 	// Logos, loading, tap to continue: the main screen
 	public string Start()
 	{
-		return Play("wait 6", "tap 400 240", "wait 2", "screen");
+		return Play("wait 10", "tap 400 240", "wait 2", "screen");
 	}
 
-	public object Get(string type, string field)
+	const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+
+	// A static field of the game, or a path of fields from it: "mWorkshop.mLicences.mButtonLicence2.mActive"
+	public object Get(string type, string path)
 	{
-		return mGame.GetType(type).GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		Type owner = mGame.GetType(type);
+		object value = null;
+		foreach (string name in path.Split('.'))
+		{
+			value = owner.GetField(name, All).GetValue(value);
+			owner = value?.GetType();
+		}
+		return value;
 	}
 
-	public int Int(string type, string field)
+	public int Int(string type, string path)
 	{
-		return Convert.ToInt32(Get(type, field));
+		return Convert.ToInt32(Get(type, path));
+	}
+
+	public object Call(string type, string method, params object[] args)
+	{
+		return mGame.GetType(type).GetMethod(method, All, Array.ConvertAll(args, a => a.GetType())).Invoke(null, args);
 	}
 }

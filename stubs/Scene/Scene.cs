@@ -22,6 +22,7 @@ public static class Scene
 		Add("Repair", null, 100f, 0f, 0f, false);
 		Add("RepairPivot", null, 100f, 1f, 0f, false).transform.localRotation = Quaternion.Euler(90f, 0f, 0f);
 		Transform[] groups = Groups(Add("RepairUnits", null, 100f, 0f, 0f, false).transform);
+		// One object per part of Part's table; Gui.Awake builds the table again
 		Part.Init();
 		foreach(Part p in Part.mParts)
 		{
@@ -69,7 +70,7 @@ public static class Scene
 		Add("WheelSide", vulcanization, 1f, 0f, 0f, true).AddComponent<SphereCollider>();
 		vulcanization.gameObject.AddComponent<Vulcanization>();
 
-		// Cars: the units of each group in rows of 15, 0.4 m apart, facing the camera
+		// Cars: the units of each group in rows of 15 facing the camera, below the top buttons
 		for(ECar c = ECar.TownCar; c < ECar.MAX; c++)
 		{
 			GameObject car = Add(c.ToString(), null, 0f, 0f, 0f, true);
@@ -79,12 +80,13 @@ public static class Scene
 			{
 				int g = "PSK".IndexOf(u.mName[0]);
 				int i = count[g]++;
-				GameObject unit = Add(u.mName, groups[g], (i % 15 - 7f) * 0.45f, (3.5f - g * 3 - i / 15) * 0.4f, 0f, true);
+				GameObject unit = Add(u.mName, groups[g], (i % 15 - 7f) * 0.45f, (2.5f - g * 3 - i / 15) * 0.4f, 0f, true);
 				Add("Kolizja", unit.transform, 0f, 0f, 0f, false).AddComponent<SphereCollider>();
 			}
 			car.AddComponent<Car>();
 		}
 
+		// Sound reads the volume that Gui.Awake loads
 		camera.AddComponent<Gui>();
 		camera.AddComponent<Sound>();
 	}
