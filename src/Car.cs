@@ -151,6 +151,7 @@ public class Car : MonoBehaviour
 	{
 		mPlace = place;
 		gameObject.SetActive(place == ECarPlace.Service || place == ECarPlace.Group);
+		Player.mWorkshop.enabled = gameObject.activeSelf;
 	}
 
 	void SetGroup(Transform group)

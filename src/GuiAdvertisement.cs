@@ -24,8 +24,6 @@ public class GuiAdvertisement : GuiWindow
 
 	public override void Render ()
 	{
-		Gui.Render();
-
 		GUI.BeginGroup( mRect );
 
 		mBackground.Render();

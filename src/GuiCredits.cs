@@ -18,8 +18,6 @@ public class GuiCredits : GuiWindow
 
 	public override void Render()
 	{
-		Gui.Render();
-
 		GUI.BeginGroup( mRect );
 
 		mBackground.Render();

@@ -48,6 +48,9 @@ public class Player
 	public static int mLevelNext { get { return mLevel * 100; } }
 	public static int mWorkshopNext { get { return mWorkshopLevel * 10; } }
 
+	// the workshop level stops at the highest level that brings new items (Career levels)
+	public static int mWorkshopMax { get { int max = 1; foreach (Career career in Career.mList) if (career.mLevel > max) max = career.mLevel; return max; } }
+
 	public static void Init()
 	{
 		mCash = 2000;
@@ -113,7 +116,7 @@ public class Player
 		Achievement.mWorkshopPoints.Check(Statistics.mWorkshopPoints);
 		Highscore.Set();
 
-		for (mWorkshopProgress += points; mWorkshopProgress >= mWorkshopNext; )
+		for (mWorkshopProgress += points; mWorkshopProgress >= mWorkshopNext && mWorkshopLevel < mWorkshopMax; )
 		{
 			mWorkshopProgress -= mWorkshopNext;
 			mWorkshopLevel++;
@@ -124,6 +127,8 @@ public class Player
 			Gui.ShowPopupInfo(EGuiInfoState.Workshop, null);
 			Task.SetWorkshop();
 		}
+		if (mWorkshopLevel >= mWorkshopMax && mWorkshopProgress > mWorkshopNext)
+			mWorkshopProgress = mWorkshopNext;
 		Gui.mMain.SetWorksopLevel();
 	}
 

@@ -75,8 +75,6 @@ public class GuiParameters : GuiWindow
 
 	public override void Render()
 	{
-		Gui.Render();
-
 		GUI.BeginGroup(mRect);
 
 		mBackground.Render();

@@ -43,8 +43,6 @@ public class GuiMusic : GuiWindow
 
 	public override void Render()
 	{
-		Gui.Render();
-
 		GUI.BeginGroup( mRect );
 
 		mBackground.Render();

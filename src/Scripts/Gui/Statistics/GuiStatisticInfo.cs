@@ -69,8 +69,6 @@ public class GuiStatisticInfo : GuiWindow
 	
 	public override void Render()
 	{
-		Gui.Render();
-
 		if (mCollected.mValue != mItem.mCollected.mValue)
 		{
 			mCollected.SetText(mItem.mCollected.mText);
