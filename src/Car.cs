@@ -47,6 +47,13 @@ public class Car : MonoBehaviour
 		gameObject.SetActive(false);
 	}
 
+	void Update()
+	{
+		// Toolbox and Vulcanization hide the workshop when they close
+		if (!Player.mWorkshop.gameObject.activeSelf)
+			Player.mWorkshop.gameObject.SetActive(true);
+	}
+
 	Unit GetUnit(string name)
 	{
 		foreach (Unit unit in mUnits)
