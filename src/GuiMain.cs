@@ -546,8 +546,6 @@ public class Gui : MonoBehaviour
 			mCar.Input( GuiInput.mPosition );
 		}
 
-		mCar.Render();
-
 		Render();
 	}
 

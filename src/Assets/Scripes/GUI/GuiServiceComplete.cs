@@ -221,7 +221,7 @@ public class GuiServiceComplete : GuiWindow
             if (mSummary == false)
             {
                 mSummary = true;
-                mService.mCashSummary = mCash + mPartsCash + mBonusTime;
+                mService.mCashSummary = mCash + mPartsCash + mBonusTime + mBonusWorkshop;
                 mSummaryValue.SetText(Helper.ToCashSign(mService.mCashSummary));
             }
 
@@ -244,7 +244,10 @@ public class GuiServiceComplete : GuiWindow
         input.x -= mRect.x;
         input.y -= mRect.y;
 
-        mButtonOk.Input(input);
+        if (mSummary)
+        {
+            mButtonOk.Input(input);
+        }
     }
 
     // Showing
