@@ -17,30 +17,11 @@ public class MinigameTests
 	// units "^Unit:CODE:STATUS" (red < 34 <= yellow < 67 <= green), unit states "|Unit^C:CODE^...", parts "^CODE:COUNT"
 	static Session Game(string units, string states = "", string parts = null, int coins = 200, string tutorials = "1:1:1")
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		File.WriteAllText(Path.Combine(dir, "Player.dat"), "|Player^Cash:5000:" + coins + "^Level:3:0^Workshop:3:0^Set:1:1:1^Audio:50:100" +
-			"^Quality:0^Faster:50:50^Camera:1:1^Tutorial:1:" + tutorials + "^AdOff:0|X\n");
-		File.WriteAllText(Path.Combine(dir, "Car.dat"), "|Service^Car:0^Color:255:255:255^Data:A4^Client:1^Level:1^Player:30^Workshop:1" +
-			"^Fast:0^Cash:300^Time:600^Available:800^New:0" + units + states + "|X\n");
-		if (parts != null)
-			File.WriteAllText(Path.Combine(dir, "Parts.dat"), "|Parts" + parts + "|X\n");
-		Session game = new Session(dir);
+		Session game = new Session(Session.Saves(Session.Player(5000, coins, "3:0", "3:0", 1, tutorials), "Car.dat", "|Service^Car:0^Color:255:255:255^Data:A4^Client:1" +
+			"^Level:1^Player:30^Workshop:1^Fast:0^Cash:300^Time:600^Available:800^New:0" + units + states + "|X", "Parts.dat", parts == null ? "" : "|Parts" + parts + "|X"));
 		game.Start();
-		Play(game, Unit(game.Screen(), "K1_Kolo"), Ok);
+		game.Taps(Unit(game.Screen(), "K1_Kolo"), Ok);
 		return game;
-	}
-
-	static string Play(Session game, params string[] taps)
-	{
-		string[] commands = new string[taps.Length * 2 + 1];
-		for (int i = 0; i < taps.Length; i++)
-		{
-			commands[i * 2] = taps[i];
-			commands[i * 2 + 1] = "wait 1";
-		}
-		commands[taps.Length * 2] = "screen";
-		return game.Play(commands);
 	}
 
 	static string Unit(string screen, string name)
@@ -76,37 +57,24 @@ public class MinigameTests
 	{
 		string screen = game.Screen();
 		if (game.Get("Car", "mSelectedGroup") == null)
-			screen = Play(game, Unit(screen, name));
-		return Play(game, Unit(screen, name));
+			screen = game.Taps(Unit(screen, name));
+		return game.Taps(Unit(screen, name));
 	}
 
 	static object UnitOf(Session game, string name)
 	{
-		foreach (object unit in (IList)Of(game.Get("Player", "mCar"), "mUnits"))
-			if ((string)Of(unit, "name") == name)
+		foreach (object unit in (IList)Session.Of(game.Get("Player", "mCar"), "mUnits"))
+			if ((string)Session.Of(unit, "name") == name)
 				return unit;
 		return null;
-	}
-
-	static object Of(object o, string name)
-	{
-		Type type = o.GetType();
-		System.Reflection.PropertyInfo property = type.GetProperty(name);
-		return property != null ? property.GetValue(o) : type.GetField(name).GetValue(o);
 	}
 
 	static int Stock(Session game, string part)
 	{
 		foreach (object p in (IList)game.Get("Part", "mWheel"))
-			if ((string)Of(p, "mName") == part)
-				return (int)Of(p, "mCount");
+			if ((string)Session.Of(p, "mName") == part)
+				return (int)Session.Of(p, "mCount");
 		return -1;
-	}
-
-	static string Saved(Session game, string file)
-	{
-		game.Play("quit");
-		return File.ReadAllText(Path.Combine(game.mData, file));
 	}
 
 	[Fact]
@@ -115,24 +83,24 @@ public class MinigameTests
 		Session game = Game("^Unit:WA4:50^Unit:WC1:10^Unit:E1:10");
 		Select(game, "K1_Kolo");
 		Assert.Contains("label \"50%\"", game.Play(Diagnose, "wait 4", "screen"));
-		Assert.Equal("Yellow", Of(UnitOf(game, "K1_Kolo"), "mStatusType").ToString());
+		Assert.Equal("Yellow", Session.Of(UnitOf(game, "K1_Kolo"), "mStatusType").ToString());
 
-		string coins = Play(game, Diagnostics);
+		string coins = game.Taps(Diagnostics);
 		Assert.Contains("Partial diagnostics\\ncosts 2 Coins.", coins);
-		Play(game, Ok);
+		game.Taps(Ok);
 		Assert.Equal(198, game.Int("Player", "mCoins"));
-		Assert.Equal("Red", Of(UnitOf(game, "K3_AmortyzatorT"), "mStatusType").ToString());
-		Assert.Equal("Unknown", Of(UnitOf(game, "S_Akumulator"), "mStatusType").ToString());
+		Assert.Equal("Red", Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mStatusType").ToString());
+		Assert.Equal("Unknown", Session.Of(UnitOf(game, "S_Akumulator"), "mStatusType").ToString());
 		Assert.Equal(0, game.Int("Car", "mUnitsDiagnostics"));
-		string saved = Saved(game, "Car.dat");
+		string saved = game.Saved("Car.dat");
 		Assert.Contains("C:WC1^S:10^A:1^B:0^D:0:0:0^T:1", saved);
 		Assert.Contains("C:E1^S:10^A:1^B:0^D:0:0:0^T:0", saved);
 
 		Session poor = Game("^Unit:WA4:50", coins: 1);
-		Play(poor, Unit(poor.Screen(), "K1_Kolo"));
-		Assert.Contains("You do not have enough Coins!", Play(poor, Diagnostics, Ok));
+		poor.Taps(Unit(poor.Screen(), "K1_Kolo"));
+		Assert.Contains("You do not have enough Coins!", poor.Taps(Diagnostics, Ok));
 		Assert.Equal(1, poor.Int("Player", "mCoins"));
-		Assert.Equal("Unknown", Of(UnitOf(poor, "K1_Kolo"), "mStatusType").ToString());
+		Assert.Equal("Unknown", Session.Of(UnitOf(poor, "K1_Kolo"), "mStatusType").ToString());
 	}
 
 	static int State(Session game, string path)
@@ -145,35 +113,35 @@ public class MinigameTests
 	{
 		Session game = Game("^Unit:WA4:50^Unit:WB4:50", tutorials: "1:1:0");
 		Select(game, "K1_Kolo");
-		string vulcanization = Play(game, Diagnose, "wait 3", Detach, Detached, "tap 199 169", "tap 139 326");
+		string vulcanization = game.Taps(Diagnose, "wait 3", Detach, Detached, "tap 199 169", "tap 139 326");
 		Assert.Contains("Touch the rim and spin it clockwise", vulcanization);
-		Play(game, "tap 400 240");
+		game.Taps("tap 400 240");
 		Spin(game, "WheelUp/Tire", 400, 240, true, () => State(game, "mVulcanization.mState") > 0);
-		Assert.Contains("spin in the opposite direction", Play(game, "wait 1"));
-		Play(game, "tap 400 240");
+		Assert.Contains("spin in the opposite direction", game.Taps("wait 1"));
+		game.Taps("tap 400 240");
 		Spin(game, "WheelUp/Tire", 400, 240, false, () => State(game, "mVulcanization.mState") > 3);
-		Assert.Contains("Pressure gauge must stop at the green field.", Play(game, "wait 1"));
-		Play(game, "tap 400 240", "hold 555 234 3.3");
-		Assert.Contains("slide down for the wheel to start rotating", Play(game));
-		Play(game, "tap 400 240");
+		Assert.Contains("Pressure gauge must stop at the green field.", game.Taps("wait 1"));
+		game.Taps("tap 400 240", "hold 555 234 3.3");
+		Assert.Contains("slide down for the wheel to start rotating", game.Taps());
+		game.Taps("tap 400 240");
 		for (int i = 0; i < 20 && State(game, "mVulcanization.mState") == 6; i++)
 			game.Play("drag 400 240 400 470", "drag 400 240 400 470", "wait 1");
 		Assert.Equal(7, State(game, "mVulcanization.mState"));
-		Assert.Equal(100, (int)Of(UnitOf(game, "K1_Kolo"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K1_Kolo"), "mStatus"));
 		Assert.True((bool)game.Get("Player", "mTutorialVulcanization"));
 		Assert.False((bool)game.Get("Gui", "mTutorial.mActive"));
 		Assert.Equal(1, game.Int("Statistics", "mVulcanized"));
 		Assert.Equal("Group", game.Get("Car", "mPlace").ToString());
 
 		Select(game, "K2_Kolo");
-		Assert.Equal("K2_Kolo", Of(game.Get("Car", "mSelectedUnit"), "name"));
-		Assert.Contains("Automatic vulcanization\\ncosts 1 Coins.", Play(game, Diagnose, "wait 3", Detach, Detached, "tap 415 169", "tap 139 326", "tap 45 306"));
-		Play(game, Ok);
+		Assert.Equal("K2_Kolo", Session.Of(game.Get("Car", "mSelectedUnit"), "name"));
+		Assert.Contains("Automatic vulcanization\\ncosts 1 Coins.", game.Taps(Diagnose, "wait 3", Detach, Detached, "tap 415 169", "tap 139 326", "tap 45 306"));
+		game.Taps(Ok);
 		Assert.Equal(199, game.Int("Player", "mCoins"));
-		Assert.Equal(100, (int)Of(UnitOf(game, "K2_Kolo"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K2_Kolo"), "mStatus"));
 		Assert.Equal(2, game.Int("Statistics", "mVulcanized"));
 		Assert.Equal(0, game.Int("Player", "mCar.mService.mUnitsYellowCount"));
-		Assert.Contains("Tutorial:1:1:1:1", Saved(game, "Player.dat"));
+		Assert.Contains("Tutorial:1:1:1:1", game.Saved("Player.dat"));
 	}
 
 	[Fact]
@@ -181,26 +149,26 @@ public class MinigameTests
 	{
 		Session game = Game("^Unit:WA6:50^Unit:WB6:50", tutorials: "0:1:1");
 		Select(game, "K1_SprezynaP");
-		Assert.Contains("Parts marked with yellow need to be repaired.", Play(game, Diagnose, "wait 3", Detach, Detached, "tap 199 169", "tap 139 326"));
-		string repair = Play(game, "tap 400 240", "tap 400 240");
+		Assert.Contains("Parts marked with yellow need to be repaired.", game.Taps(Diagnose, "wait 3", Detach, Detached, "tap 199 169", "tap 139 326"));
+		string repair = game.Taps("tap 400 240", "tap 400 240");
 		for (int i = 0; i < 40 && !repair.Contains("Fixed!"); i++)
 			repair = game.Play("drag 395 240 405 240", "wait 0.1", "screen");
-		Assert.Equal(67, (int)Of(UnitOf(game, "K1_SprezynaP"), "mStatus"));
-		Play(game, Ok);
+		Assert.Equal(67, (int)Session.Of(UnitOf(game, "K1_SprezynaP"), "mStatus"));
+		game.Taps(Ok);
 		Assert.True((bool)game.Get("Player", "mTutorialRepair"));
 		Assert.Equal(1, game.Int("Statistics", "mRepaired"));
 		Assert.Equal("Group", game.Get("Car", "mPlace").ToString());
 
 		Select(game, "K2_SprezynaP");
-		Assert.Equal("K2_SprezynaP", Of(game.Get("Car", "mSelectedUnit"), "name"));
-		Assert.Contains("Automatic repair\\ncosts 1 Coins.", Play(game, Diagnose, "wait 3", Detach, Detached, "tap 415 169", "tap 139 326", "tap 45 346"));
-		Play(game, Ok);
+		Assert.Equal("K2_SprezynaP", Session.Of(game.Get("Car", "mSelectedUnit"), "name"));
+		Assert.Contains("Automatic repair\\ncosts 1 Coins.", game.Taps(Diagnose, "wait 3", Detach, Detached, "tap 415 169", "tap 139 326", "tap 45 346"));
+		game.Taps(Ok);
 		Assert.Equal(199, game.Int("Player", "mCoins"));
-		Assert.Equal(100, (int)Of(UnitOf(game, "K2_SprezynaP"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K2_SprezynaP"), "mStatus"));
 		Assert.Equal(2, game.Int("Statistics", "mRepaired"));
 		Assert.Equal(0, game.Int("Player", "mCar.mService.mUnitsYellowCount"));
 		Assert.Equal("Group", game.Get("Car", "mPlace").ToString());
-		Assert.Contains("C:WB6^S:100^A:0", Saved(game, "Car.dat"));
+		Assert.Contains("C:WB6^S:100^A:0", game.Saved("Car.dat"));
 	}
 
 	[Fact]
@@ -208,27 +176,27 @@ public class MinigameTests
 	{
 		Session game = Game("^Unit:WA4:10", "|Unit^C:WA4^S:10^A:1^B:0^D:1:1:0^T:0", tutorials: "1:0:1");
 		Select(game, "K1_Kolo");
-		Assert.Contains("You must choose the correct size and type of wrench.", Play(game, Detach));
-		string screw = Play(game, "tap 400 240", "tap 400 240");
-		string toolbox = Play(game, Tap(screw, "ToolScrew/KluczNasadowyRozmiar"));
+		Assert.Contains("You must choose the correct size and type of wrench.", game.Taps(Detach));
+		string screw = game.Taps("tap 400 240", "tap 400 240");
+		string toolbox = game.Taps(Tap(screw, "ToolScrew/KluczNasadowyRozmiar"));
 		Assert.Contains("Select the appropriate key", toolbox);
-		toolbox = Play(game, "tap 400 240");
-		toolbox = Play(game, Tap(toolbox, "Szuflada_2/Kolizja"));
-		Assert.Contains("Wrong wrench", Play(game, Tap(toolbox, "Szuflada_2/KluczNasadowy_11")));
-		screw = Play(game, Ok);
-		toolbox = Play(game, Tap(screw, "ToolScrew/KluczNasadowyRozmiar"));
-		toolbox = Play(game, Tap(toolbox, "Szuflada_2/Kolizja"));
-		screw = Play(game, Tap(toolbox, "Szuflada_2/KluczNasadowy_17"));
+		toolbox = game.Taps("tap 400 240");
+		toolbox = game.Taps(Tap(toolbox, "Szuflada_2/Kolizja"));
+		Assert.Contains("Wrong wrench", game.Taps(Tap(toolbox, "Szuflada_2/KluczNasadowy_11")));
+		screw = game.Taps(Ok);
+		toolbox = game.Taps(Tap(screw, "ToolScrew/KluczNasadowyRozmiar"));
+		toolbox = game.Taps(Tap(toolbox, "Szuflada_2/Kolizja"));
+		screw = game.Taps(Tap(toolbox, "Szuflada_2/KluczNasadowy_17"));
 		Assert.Contains("turning the key clockwise", screw);
-		Play(game, "tap 400 240");
-		Spin(game, "ToolScrew/KluczNasadowy", 400, 240, false, () => !(bool)Of(UnitOf(game, "K1_Kolo"), "mAttached"));
+		game.Taps("tap 400 240");
+		Spin(game, "ToolScrew/KluczNasadowy", 400, 240, false, () => !(bool)Session.Of(UnitOf(game, "K1_Kolo"), "mAttached"));
 		Assert.True((bool)game.Get("Player", "mTutorialToolbox"));
 		Assert.False((bool)game.Get("Gui", "mTutorial.mActive"));
 		Assert.Equal("Group", game.Get("Car", "mPlace").ToString());
 		Assert.Equal(1, game.Int("Car", "mUnitsDetached"));
 		Select(game, "K1_Lacznik");
-		Assert.Equal("K1_Lacznik", Of(game.Get("Car", "mSelectedUnit"), "name"));
-		Assert.Contains("C:WA4^S:10^A:0^B:0^D:1:0:1", Saved(game, "Car.dat"));
+		Assert.Equal("K1_Lacznik", Session.Of(game.Get("Car", "mSelectedUnit"), "name"));
+		Assert.Contains("C:WA4^S:10^A:0^B:0^D:1:0:1", game.Saved("Car.dat"));
 	}
 
 	[Fact]
@@ -236,14 +204,14 @@ public class MinigameTests
 	{
 		Session game = Game("^Unit:WA4:10");
 		Select(game, "K1_Lacznik");
-		Assert.Contains("Dismantle\\nthis part first!", Play(game, Detach));
-		Assert.Equal("K1_Kolo", Of(game.Get("Gui", "mCar.mUnit.mItemFirst.mUnit"), "name"));
-		Play(game, FirstOk);
-		Assert.False((bool)Of(UnitOf(game, "K1_Kolo"), "mAttached"));
-		Assert.True((bool)Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
+		Assert.Contains("Dismantle\\nthis part first!", game.Taps(Detach));
+		Assert.Equal("K1_Kolo", Session.Of(game.Get("Gui", "mCar.mUnit.mItemFirst.mUnit"), "name"));
+		game.Taps(FirstOk);
+		Assert.False((bool)Session.Of(UnitOf(game, "K1_Kolo"), "mAttached"));
+		Assert.True((bool)Session.Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
 		Select(game, "K1_Lacznik");
-		Play(game, Detach);
-		Assert.False((bool)Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
+		game.Taps(Detach);
+		Assert.False((bool)Session.Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
 		Assert.Equal(2, game.Int("Car", "mUnitsDetached"));
 	}
 
@@ -252,36 +220,36 @@ public class MinigameTests
 	{
 		Session game = Game("^Unit:WA4:10^Unit:WC1:10^Unit:WD1:10");
 		Select(game, "K1_Kolo");
-		Play(game, Diagnostics, Ok, "wait 2");
+		game.Taps(Diagnostics, Ok, "wait 2");
 		foreach (string unit in new string[] { "K1_Kolo", "K3_AmortyzatorT", "K4_AmortyzatorT" })
 		{
 			Select(game, unit);
-			Play(game, Detach);
+			game.Taps(Detach);
 		}
-		Play(game, Detached, Item1, Replace);
-		Assert.Equal(100, (int)Of(UnitOf(game, "K1_Kolo"), "mStatus"));
+		game.Taps(Detached, Item1, Replace);
+		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K1_Kolo"), "mStatus"));
 		Assert.Equal(1, Stock(game, "K_Kolo"));
 		Assert.Equal(1, game.Int("Statistics", "mReplaced"));
 
-		Assert.Contains("Customer will pay for this part.", Play(game, Item2, Replace));
-		Play(game, ClientBuy);
-		Assert.Equal(1, (int)Of(UnitOf(game, "K3_AmortyzatorT"), "mBoughtByClient"));
+		Assert.Contains("Customer will pay for this part.", game.Taps(Item2, Replace));
+		game.Taps(ClientBuy);
+		Assert.Equal(1, (int)Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mBoughtByClient"));
 		Assert.Equal(5000, game.Int("Player", "mCash"));
-		Assert.Contains("Customer will pay for this part.", Play(game, Replace));
-		Play(game, "tap 591 330");
-		Assert.Equal(10, (int)Of(UnitOf(game, "K3_AmortyzatorT"), "mStatus"));
+		Assert.Contains("Customer will pay for this part.", game.Taps(Replace));
+		game.Taps("tap 591 330");
+		Assert.Equal(10, (int)Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mStatus"));
 		game.Play("wait 30");
-		Play(game, Replace);
-		Assert.Equal(100, (int)Of(UnitOf(game, "K3_AmortyzatorT"), "mStatus"));
+		game.Taps(Replace);
+		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mStatus"));
 		Assert.Equal(0, Stock(game, "K_AmortyzatorT"));
 
-		Play(game, Item3, Replace, ClientFaster, Ok);
+		game.Taps(Item3, Replace, ClientFaster, Ok);
 		Assert.Equal(197, game.Int("Player", "mCoins"));
-		Assert.Equal(100, (int)Of(UnitOf(game, "K4_AmortyzatorT"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K4_AmortyzatorT"), "mStatus"));
 		Assert.Equal(0, Stock(game, "K_AmortyzatorT"));
 		Assert.Equal(0, game.Int("Player", "mCar.mService.mUnitsRedCount"));
 		Assert.Equal(3, game.Int("Statistics", "mReplaced"));
-		Assert.Contains("W6:1^W7", Saved(game, "Parts.dat"));
+		Assert.Contains("W6:1^W7", game.Saved("Parts.dat"));
 	}
 
 	[Fact]
@@ -289,26 +257,26 @@ public class MinigameTests
 	{
 		Session game = Game("^Unit:WA4:10");
 		Select(game, "K1_Kolo");
-		Play(game, Diagnostics, Ok, "wait 2");
+		game.Taps(Diagnostics, Ok, "wait 2");
 		Select(game, "K1_Lacznik");
-		Play(game, Detach, FirstOk);
+		game.Taps(Detach, FirstOk);
 		Select(game, "K1_Lacznik");
-		Play(game, Detach, Detached, Item1, Replace);
-		Assert.Contains("Install\\nthis part first!", Play(game, Attach));
-		Assert.Equal("K1_Lacznik", Of(game.Get("Gui", "mCar.mDetached.mItemFirst.mUnit"), "name"));
-		Play(game, FirstOk);
-		Assert.True((bool)Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
+		game.Taps(Detach, Detached, Item1, Replace);
+		Assert.Contains("Install\\nthis part first!", game.Taps(Attach));
+		Assert.Equal("K1_Lacznik", Session.Of(game.Get("Gui", "mCar.mDetached.mItemFirst.mUnit"), "name"));
+		game.Taps(FirstOk);
+		Assert.True((bool)Session.Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
 		Assert.Equal(1, game.Int("Car", "mUnitsDetached"));
-		string complete = Play(game, Item1, Attach, "wait 3");
+		string complete = game.Taps(Item1, Attach, "wait 3");
 		Assert.Contains("label \"Congratulations!\"", complete);
 		Assert.Contains("label \"$1.952\"", complete);
-		Play(game, "tap 189 370");
+		game.Taps("tap 189 370");
 		Assert.Equal(6952, game.Int("Player", "mCash"));
 		Assert.Equal(30, game.Int("Player", "mLevelProgress"));
 		Assert.Equal(1, game.Int("Player", "mWorkshopProgress"));
 		Assert.Equal(1, game.Int("Statistics", "mServices"));
 		Assert.Equal(1, game.Int("Statistics", "mServicesCarTown"));
 		Assert.Null(game.Get("Player", "mCar"));
-		Assert.DoesNotContain("Service", Saved(game, "Car.dat"));
+		Assert.DoesNotContain("Service", game.Saved("Car.dat"));
 	}
 }

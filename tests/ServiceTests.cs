@@ -19,23 +19,9 @@ public class ServiceTests
 	// A game past its tutorial; building: the workshop set; files: "Name.dat", "content"
 	static Session Game(int coins = 20, int building = 1, params string[] files)
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		File.WriteAllText(Path.Combine(dir, "Player.dat"), "|Player^Cash:2000:" + coins + "^Level:1:0^Workshop:1:0^Set:" + building +
-			":1:1^Audio:50:100^Quality:0^Faster:50:50^Camera:1:1^Tutorial:1:1:1:1^AdOff:0|X\n");
-		for (int i = 0; i < files.Length; i += 2)
-			File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1] + "\n");
-		Session game = new Session(dir);
+		Session game = new Session(Session.Saves(Session.Player(2000, coins, "1:0", "1:0", building), files));
 		game.Start();
 		return game;
-	}
-
-	// Each command followed by a second of play, then the screen
-	static string Play(Session game, params string[] taps)
-	{
-		foreach (string tap in taps)
-			game.Play(tap, "wait 1");
-		return game.Screen();
 	}
 
 	// The tap on a 3D object of the screen: "K1_Kolo" for "object K1_Kolo/Kolizja x,y"
@@ -52,31 +38,14 @@ public class ServiceTests
 		return Regex.Match(screen, "label \"([^\"]*)\" " + x + "," + y + " ").Groups[1].Value;
 	}
 
-	// A field or property of an object of the game
-	static object Of(object o, string name)
-	{
-		System.Reflection.PropertyInfo property = o.GetType().GetProperty(name);
-		return property != null ? property.GetValue(o) : o.GetType().GetField(name).GetValue(o);
-	}
-
-	static Type GameType(Session game, string name)
-	{
-		return game.Get("Gui", "mMain").GetType().Assembly.GetType(name);
-	}
-
 	static object Unit(Session game, string name)
 	{
 		foreach (object unit in (IList)game.Get("Player", "mCar.mUnits"))
 		{
-			if (Of(unit, "name").ToString() == name)
+			if (Session.Of(unit, "name").ToString() == name)
 				return unit;
 		}
 		return null;
-	}
-
-	static string Saved(Session game, string file)
-	{
-		return File.ReadAllText(Path.Combine(game.mData, file));
 	}
 
 	[Fact]
@@ -87,29 +56,29 @@ public class ServiceTests
 		Assert.Equal(3, available.Count);
 		object first = available[0];
 		object last = available[2];
-		Play(game, Orders);
+		game.Taps(Orders);
 		game.Play("wait 120");
 		Assert.Equal(4, available.Count);
 
-		string info = Play(game, FirstOrder);
-		object text = GameType(game, "Localization").GetMethod("Get", new[] { GameType(game, "ETranslate") }).Invoke(null, new[] { Of(Of(first, "mData"), "mTranslate") });
+		string info = game.Taps(FirstOrder);
+		object text = game.Type("Localization").GetMethod("Get", new[] { game.Type("ETranslate") }).Invoke(null, new[] { Session.Of(Session.Of(first, "mData"), "mTranslate") });
 		Assert.Contains("label \"" + text + "\"", info);
-		Assert.Contains("Reservation\\ncosts 2 Coins.", Play(game, Prolong));
-		Assert.Contains("label \"59:5", Play(game, Ok));
+		Assert.Contains("Reservation\\ncosts 2 Coins.", game.Taps(Prolong));
+		Assert.Contains("label \"59:5", game.Taps(Ok));
 		Assert.Equal(18, game.Int("Player", "mCoins"));
-		Assert.InRange((int)Of(first, "mAvailableTime"), 3590, 3599);
+		Assert.InRange((int)Session.Of(first, "mAvailableTime"), 3590, 3599);
 
-		Assert.DoesNotContain(text.ToString(), Play(game, FirstOrder, Cancel));
-		game.Play("wait " + Of(last, "mAvailableTime"));
+		Assert.DoesNotContain(text.ToString(), game.Taps(FirstOrder, Cancel));
+		game.Play("wait " + Session.Of(last, "mAvailableTime"));
 		Assert.False(available.Contains(last));
 		Assert.True(available.Contains(first));
 
-		Play(game, FirstOrder, Take);
+		game.Taps(FirstOrder, Take);
 		Assert.False(available.Contains(first));
 		Assert.Same(first, game.Get("Player", "mCar.mService"));
 		Assert.Equal("Main", game.Get("Gui", "mState").ToString());
 		Assert.True((bool)game.Get("Gui", "mButtonService.mActive"));
-		Assert.Contains("Do you want to start the service?", Play(game, On(game, "K1_Kolo")));
+		Assert.Contains("Do you want to start the service?", game.Taps(On(game, "K1_Kolo")));
 	}
 
 	[Fact]
@@ -117,15 +86,15 @@ public class ServiceTests
 	{
 		Session game = Game(1);
 		object first = ((IList)game.Get("Service", "mAvailable"))[0];
-		Play(game, Orders, FirstOrder, Prolong);
-		int time = (int)Of(first, "mAvailableTime");
-		string refused = Play(game, Ok);
+		game.Taps(Orders, FirstOrder, Prolong);
+		int time = (int)Session.Of(first, "mAvailableTime");
+		string refused = game.Taps(Ok);
 		Assert.Contains("You do not have enough Coins!", refused);
 		Assert.Equal(1, game.Int("Player", "mCoins"));
-		Assert.InRange((int)Of(first, "mAvailableTime"), time - 1, time);
+		Assert.InRange((int)Session.Of(first, "mAvailableTime"), time - 1, time);
 
 		object second = ((IList)game.Get("Service", "mAvailable"))[1];
-		Play(game, No, Take, Orders, "tap 400 220", Take);
+		game.Taps(No, Take, Orders, "tap 400 220", Take);
 		Assert.Same(first, game.Get("Player", "mCar.mService"));
 		Assert.True(((IList)game.Get("Service", "mAvailable")).Contains(second));
 	}
@@ -137,7 +106,7 @@ public class ServiceTests
 		game.Start();
 		Action<int, string[]> step = (state, taps) =>
 		{
-			Play(game, taps);
+			game.Taps(taps);
 			Assert.Equal(state, game.Int("Gui", "mTutorial.mState"));
 		};
 		step(3, new[] { Continue, Continue, Orders });
@@ -145,13 +114,13 @@ public class ServiceTests
 		step(7, new[] { Continue, On(game, "P_Przekladnia") });
 		step(10, new[] { Ok, Continue, ServiceInfo });
 		step(13, new[] { Back, Continue, Continue });
-		Play(game, On(game, "K1_Kolo"));
+		game.Taps(On(game, "K1_Kolo"));
 		step(14, new[] { On(game, "K1_Kolo") });
 		step(17, new[] { Diagnose, "wait 2", Continue, Continue });
 		step(19, new[] { Detach, "wait 2" });
 		step(22, new[] { Detached, Continue, Continue });
 		step(26, new[] { Item, Replace, Attach });
-		Assert.Contains("label \"$500\" 402,185", Play(game, Continue, "wait 2"));
+		Assert.Contains("label \"$500\" 402,185", game.Taps(Continue, "wait 2"));
 		step(28, new[] { Paid });
 		Assert.Equal(2610, game.Int("Player", "mCash"));
 		Assert.Equal(1, game.Int("Statistics", "mServices"));
@@ -162,7 +131,7 @@ public class ServiceTests
 		step(44, new[] { "tap 150 25", Back, Continue });
 		Assert.False((bool)game.Get("Gui", "mTutorial.mActive"));
 		Assert.True((bool)game.Get("Player", "mTutorial"));
-		Assert.Contains("Tutorial:1:", Saved(game, "Player.dat"));
+		Assert.Contains("Tutorial:1:", game.Saved("Player.dat"));
 	}
 
 	[Fact]
@@ -172,19 +141,19 @@ public class ServiceTests
 		IList wheels = (IList)game.Get("Part", "mWheel");
 		object wheel = null;
 		foreach (object part in wheels)
-			wheel = Of(part, "mName").ToString() == "K_Kolo" ? part : wheel;
-		int stock = (int)Of(wheel, "mCount");
-		Play(game, On(game, "K1_Kolo"), Ok, Detached, Item, Replace);
-		Assert.Equal(stock - 1, (int)Of(wheel, "mCount"));
+			wheel = Session.Of(part, "mName").ToString() == "K_Kolo" ? part : wheel;
+		int stock = (int)Session.Of(wheel, "mCount");
+		game.Taps(On(game, "K1_Kolo"), Ok, Detached, Item, Replace);
+		Assert.Equal(stock - 1, (int)Session.Of(wheel, "mCount"));
 
-		string message = Play(game, "tap 661 326", Resign);
+		string message = game.Taps("tap 661 326", Resign);
 		Assert.Contains("You will lose all installed parts.", message);
-		string gone = Play(game, Ok);
+		string gone = game.Taps(Ok);
 		Assert.Null(game.Get("Player", "mCar"));
 		Assert.DoesNotContain("object ", gone);
 		Assert.False((bool)game.Get("Gui", "mButtonService.mActive"));
-		Assert.Equal(stock - 1, (int)Of(wheel, "mCount"));
-		Assert.Equal("|X", Saved(game, "Car.dat").Trim());
+		Assert.Equal(stock - 1, (int)Session.Of(wheel, "mCount"));
+		Assert.Equal("|X", game.Saved("Car.dat").Trim());
 		Assert.Equal(0, game.Int("Statistics", "mServices"));
 
 		Session again = new Session(game.mData);
@@ -195,37 +164,37 @@ public class ServiceTests
 	public void ARestartInTheMiddleOfAServiceContinuesTheSameCarWithItsDetachedAndDiagnosedParts()
 	{
 		Session game = Game();
-		Play(game, Orders, FirstOrder, Take);
+		game.Taps(Orders, FirstOrder, Take);
 		object service = game.Get("Player", "mCar.mService");
-		Play(game, On(game, "K1_Kolo"), Ok, On(game, "K1_Kolo"), On(game, "K1_Kolo"), Diagnose, "wait 2", Detach, "wait 2", CarBack);
-		Play(game, On(game, "S_Akumulator"), On(game, "S_Akumulator"), Diagnose, "wait 2");
+		game.Taps(On(game, "K1_Kolo"), Ok, On(game, "K1_Kolo"), On(game, "K1_Kolo"), Diagnose, "wait 2", Detach, "wait 2", CarBack);
+		game.Taps(On(game, "S_Akumulator"), On(game, "S_Akumulator"), Diagnose, "wait 2");
 		object wheel = Unit(game, "K1_Kolo"), battery = Unit(game, "S_Akumulator");
-		Assert.False((bool)Of(wheel, "mAttached"));
+		Assert.False((bool)Session.Of(wheel, "mAttached"));
 		game.Play("quit");
 
 		Session again = new Session(game.mData);
 		again.Start();
 		object car = again.Get("Player", "mCar");
 		Assert.NotNull(car);
-		object loaded = Of(car, "mService");
+		object loaded = Session.Of(car, "mService");
 		foreach (string field in new[] { "mCar", "mClient", "mCash", "mPlayerPoints", "mUnitsRedCount", "mUnitsYellowCount" })
-			Assert.Equal(Of(service, field).ToString(), Of(loaded, field).ToString());
+			Assert.Equal(Session.Of(service, field).ToString(), Session.Of(loaded, field).ToString());
 		foreach (object[] unit in new[] { new[] { wheel, Unit(again, "K1_Kolo") }, new[] { battery, Unit(again, "S_Akumulator") } })
 		{
 			foreach (string field in new[] { "mAttached", "mStatus", "mStatusType", "mStatusBaseType" })
-				Assert.Equal(Of(unit[0], field).ToString(), Of(unit[1], field).ToString());
+				Assert.Equal(Session.Of(unit[0], field).ToString(), Session.Of(unit[1], field).ToString());
 		}
 		Assert.Equal(1, again.Int("Car", "mUnitsDetached"));
-		Assert.Contains("Do you want to continue the service?", Play(again, On(again, "K2_Kolo")));
-		Assert.Contains("label \"" + Of(wheel, "mStatus") + "%\" 300,240", Play(again, Ok, Detached, Item));
+		Assert.Contains("Do you want to continue the service?", again.Taps(On(again, "K2_Kolo")));
+		Assert.Contains("label \"" + Session.Of(wheel, "mStatus") + "%\" 300,240", again.Taps(Ok, Detached, Item));
 	}
 
 	[Fact]
 	public void TheCompletionPopupPaysWhatItShowsWithTheWorkshopBonusAndCountsTheService()
 	{
 		Session game = Game(20, 2, "Car.dat", CarReplaced);
-		Play(game, On(game, "K2_Kolo"), Ok, Detached, Item, Attach);
-		Play(game, Paid);
+		game.Taps(On(game, "K2_Kolo"), Ok, Detached, Item, Attach);
+		game.Taps(Paid);
 		Assert.NotNull(game.Get("Player", "mCar"));
 		string popup = game.Play("wait 3", "screen");
 		int service = int.Parse(Label(popup, 402, 150).Substring(1)), parts = int.Parse(Label(popup, 402, 185).Substring(1));
@@ -234,13 +203,13 @@ public class ServiceTests
 		Assert.Equal("$" + (service + parts + time + workshop), Label(popup, 402, 330));
 		Assert.Equal("5", Label(popup, 296, 105));
 
-		string main = Play(game, Paid);
+		string main = game.Taps(Paid);
 		Assert.Equal(2000 + service + parts + time + workshop, game.Int("Player", "mCash"));
 		Assert.Contains("label \"(5/100)\"", main);
 		Assert.Contains("label \"(1/10)\"", main);
 		Assert.Null(game.Get("Player", "mCar"));
 		Assert.Equal(1, game.Int("Statistics", "mServices"));
 		Assert.Equal(1, game.Int("Statistics", "mServicesCarTown"));
-		Assert.Contains("Services:1:0^ServicesCar:1:0:0:0", Saved(game, "Stats.dat"));
+		Assert.Contains("Services:1:0^ServicesCar:1:0:0:0", game.Saved("Stats.dat"));
 	}
 }

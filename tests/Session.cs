@@ -81,6 +81,51 @@ public class Session
 		return Convert.ToInt32(Get(type, path));
 	}
 
+	// A data folder holding Player.dat and the other saves given ("Name.dat", "content", ...), in the Data format
+	public static string Saves(string player, params string[] files)
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		File.WriteAllText(Path.Combine(dir, "Player.dat"), player + "\n");
+		for (int i = 0; i < files.Length; i += 2)
+			File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1] + "\n");
+		return dir;
+	}
+
+	// Player.dat of a game past its first-run tutorial (tutorials: repair, toolbox, vulcanization done)
+	public static string Player(int cash, int coins, string level = "1:0", string workshop = "1:0", int building = 1, string tutorials = "1:1:1")
+	{
+		return "|Player^Cash:" + cash + ":" + coins + "^Level:" + level + "^Workshop:" + workshop + "^Set:" + building + ":1:1^Audio:50:100" +
+			"^Quality:0^Faster:50:50^Camera:1:1^Tutorial:1:" + tutorials + "^AdOff:0|X";
+	}
+
+	// Each command followed by a second of play, then the screen
+	public string Taps(params string[] taps)
+	{
+		foreach (string tap in taps)
+			Play(tap, "wait 1");
+		return Screen();
+	}
+
+	// The saved file after leaving the game
+	public string Saved(string file)
+	{
+		Play("quit");
+		return File.ReadAllText(Path.Combine(mData, file));
+	}
+
+	public Type Type(string name)
+	{
+		return mGame.GetType(name);
+	}
+
+	// A field or property of an object of the game
+	public static object Of(object o, string name)
+	{
+		PropertyInfo property = o.GetType().GetProperty(name);
+		return property != null ? property.GetValue(o) : o.GetType().GetField(name, All).GetValue(o);
+	}
+
 	public object Call(string type, string method, params object[] args)
 	{
 		return mGame.GetType(type).GetMethod(method, All, Array.ConvertAll(args, a => a.GetType())).Invoke(null, args);

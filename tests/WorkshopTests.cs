@@ -16,87 +16,50 @@ public class WorkshopTests
 	// A game past its tutorial, from a save written in the Data format; files: "Name.dat", "content"
 	static Session Game(int cash, int coins, string level, string workshop, params string[] files)
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		File.WriteAllText(Path.Combine(dir, "Player.dat"), "|Player^Cash:" + cash + ":" + coins + "^Level:" + level + "^Workshop:" + workshop +
-			"^Set:1:1:1^Audio:50:100^Quality:0^Faster:50:50^Camera:1:1^Tutorial:1:1:1:1^AdOff:0|X\n");
-		for (int i = 0; i < files.Length; i += 2)
-			File.WriteAllText(Path.Combine(dir, files[i]), files[i + 1] + "\n");
-		Session game = new Session(dir);
+		Session game = new Session(Session.Saves(Session.Player(cash, coins, level, workshop), files));
 		game.Start();
 		return game;
 	}
 
-	static string Play(Session game, params string[] taps)
-	{
-		string[] commands = new string[taps.Length * 2 + 1];
-		for (int i = 0; i < taps.Length; i++)
-		{
-			commands[i * 2] = taps[i];
-			commands[i * 2 + 1] = "wait 1";
-		}
-		commands[taps.Length * 2] = "screen";
-		return game.Play(commands);
-	}
-
-	static string Saved(Session game, string file)
-	{
-		game.Play("quit");
-		return File.ReadAllText(Path.Combine(game.mData, file));
-	}
-
-	// A property or field of an object of the game
-	static object Of(object o, string name)
-	{
-		Type type = o.GetType();
-		PropertyInfo property = type.GetProperty(name);
-		return property != null ? property.GetValue(o) : type.GetField(name).GetValue(o);
-	}
-
-	static Type GameType(Session game, string name)
-	{
-		return game.Get("Gui", "mMain").GetType().Assembly.GetType(name);
-	}
-
 	static void Paid(Session game)
 	{
-		GameType(game, "Billing").GetField("mPaid").SetValue(null, true);
+		game.Type("Billing").GetField("mPaid").SetValue(null, true);
 	}
 
 	static bool ModelActive(Session game, string owner, string model)
 	{
-		object transform = Of(game.Get("Player", owner), "transform");
+		object transform = Session.Of(game.Get("Player", owner), "transform");
 		object child = transform.GetType().GetMethod("Find").Invoke(transform, new object[] { model });
-		return (bool)Of(Of(child, "gameObject"), "activeSelf");
+		return (bool)Session.Of(Session.Of(child, "gameObject"), "activeSelf");
 	}
 
 	[Fact]
 	public void LicencesForCashAndCoinsBringTheVanAndTheChosenBuildingChangesTheModelAndIsSaved()
 	{
 		Session game = Game(500000, 200, "5:0", "10:0");
-		Play(game, Workshop, Tile4, "tap 513 168", BuyCash, MessageOk, "tap 287 314", BuyCoins, MessageOk, Back);
+		game.Taps(Workshop, Tile4, "tap 513 168", BuyCash, MessageOk, "tap 287 314", BuyCoins, MessageOk, Back);
 		Assert.Equal(450000, game.Int("Player", "mCash"));
 		Assert.Equal(125, game.Int("Player", "mCoins"));
 
-		Play(game, Tile2, "tap 400 220", BuyCash, MessageOk);
+		game.Taps(Tile2, "tap 400 220", BuyCash, MessageOk);
 		Assert.Equal(200000, game.Int("Player", "mCash"));
 		Assert.True(ModelActive(game, "mWorkshop", "Building2"));
 		Assert.False(ModelActive(game, "mWorkshop", "Building1"));
-		string change = Play(game, "tap 142 220");
+		string change = game.Taps("tap 142 220");
 		Assert.Contains("Do you want to choose this workshop?", change);
-		Play(game, BuyCash);
+		game.Taps(BuyCash);
 		Assert.True(ModelActive(game, "mWorkshop", "Building1"));
 
-		Play(game, Back, Tile3, "tap 400 168", BuyCoins, MessageOk);
+		game.Taps(Back, Tile3, "tap 400 168", BuyCoins, MessageOk);
 		Assert.Equal(2, game.Int("Player", "mToolboxSet"));
 		Assert.True(ModelActive(game, "mToolbox", "Toolbox2"));
 
 		game.Play("wait 200");
 		bool van = false;
 		foreach (object service in (IList)game.Get("Service", "mAvailable"))
-			van |= Of(service, "mCar").ToString() == "VanCar";
+			van |= Session.Of(service, "mCar").ToString() == "VanCar";
 		Assert.True(van);
-		Assert.Contains("Set:1:2:1", Saved(game, "Player.dat"));
+		Assert.Contains("Set:1:2:1", game.Saved("Player.dat"));
 		Assert.Contains("L2:1^L3:1^L4:0^B1:1^B2:1", File.ReadAllText(Path.Combine(game.mData, "Careers.dat")));
 	}
 
@@ -104,7 +67,7 @@ public class WorkshopTests
 	public void TrainingPaysPointsWhenItsTimeRunsOutAdvertisementAtOnceForCoinsAndTheLevelUpsOpenTheNewItemsPage()
 	{
 		Session game = Game(500000, 200, "1:0", "4:35");
-		string office = Play(game, Workshop, Tile5, "tap 174 168", BuyCash, MessageOk);
+		string office = game.Taps(Workshop, Tile5, "tap 174 168", BuyCash, MessageOk);
 		Assert.Contains("label \"Basic training\"", office);
 		Assert.Contains("label \"2:5", office);
 		Assert.Equal(470000, game.Int("Player", "mCash"));
@@ -114,13 +77,13 @@ public class WorkshopTests
 		Assert.Contains("New Player Level: 2", level);
 		Assert.Contains("label \"(0/200)\"", level);
 
-		string faster = Play(game, LevelOk, "tap 174 314", BuyCash, MessageOk, "tap 626 318");
+		string faster = game.Taps(LevelOk, "tap 174 314", BuyCash, MessageOk, "tap 626 318");
 		Assert.Contains("Faster advertisement\\ncosts 5 Coins.", faster);
-		string workshop = Play(game, MessageOk);
+		string workshop = game.Taps(MessageOk);
 		Assert.Contains("New Workshop Level: 5", workshop);
 		Assert.Equal(195, game.Int("Player", "mCoins"));
 		Assert.Contains("label \"(5/50)\"", workshop);
-		Play(game, LevelOk);
+		game.Taps(LevelOk);
 		Assert.Equal("Equipment", game.Get("Gui", "mWorkshop.mState").ToString());
 	}
 
@@ -128,7 +91,7 @@ public class WorkshopTests
 	public void TheWorkshopLevelStopsAtTheHighestLevelThatBringsItems()
 	{
 		Session game = Game(500000, 200, "1:0", "10:95");
-		string screen = Play(game, Workshop, Tile5, "tap 174 314", BuyCash, MessageOk, "tap 626 318", MessageOk);
+		string screen = game.Taps(Workshop, Tile5, "tap 174 314", BuyCash, MessageOk, "tap 626 318", MessageOk);
 		Assert.Equal(10, game.Int("Player", "mWorkshopLevel"));
 		Assert.DoesNotContain("Congratulations", screen);
 		Assert.Contains("label \"(100/100)\"", screen);
@@ -138,20 +101,20 @@ public class WorkshopTests
 	public void WarehousePartsCostLessByQuantityArriveAfterTheDeliveryOrAtOnceForACoin()
 	{
 		Session game = Game(500000, 200, "5:0", "10:0");
-		string buy = Play(game, Workshop, Tile6, "tap 174 241", "tap 185 133", "tap 300 270", "tap 300 270", "tap 300 270");
+		string buy = game.Taps(Workshop, Tile6, "tap 174 241", "tap 185 133", "tap 300 270", "tap 300 270", "tap 300 270");
 		Assert.Contains("label \"7%\"", buy);
 		Assert.Contains("label \"$697\"", buy);
-		Play(game, "tap 209 356");
+		game.Taps("tap 209 356");
 		Assert.Equal(500000 - 697, game.Int("Player", "mCash"));
 		object part = ((IList)game.Get("Part", "mEngine"))[0];
-		Assert.Equal(1, (int)Of(part, "mCount"));
+		Assert.Equal(1, (int)Session.Of(part, "mCount"));
 		game.Play("wait 31");
-		Assert.Equal(4, (int)Of(part, "mCount"));
+		Assert.Equal(4, (int)Session.Of(part, "mCount"));
 
-		string faster = Play(game, "tap 185 133", "tap 300 270", "tap 297 356");
+		string faster = game.Taps("tap 185 133", "tap 300 270", "tap 297 356");
 		Assert.Contains("Faster delivery\\ncosts 1 Coins.", faster);
-		Play(game, MessageOk);
-		Assert.Equal(5, (int)Of(part, "mCount"));
+		game.Taps(MessageOk);
+		Assert.Equal(5, (int)Session.Of(part, "mCount"));
 		Assert.Equal(199, game.Int("Player", "mCoins"));
 	}
 
@@ -159,19 +122,19 @@ public class WorkshopTests
 	public void NotEnoughCashOrCoinsIsRefusedAndACoinPackIsGrantedOnlyWhenTheStoreConfirms()
 	{
 		Session game = Game(1000, 10, "5:0", "10:0");
-		Play(game, Workshop, Tile4, "tap 513 168", BuyCash);
+		game.Taps(Workshop, Tile4, "tap 513 168", BuyCash);
 		Assert.Equal(1000, game.Int("Player", "mCash"));
-		string coins = Play(game, BuyCoins);
+		string coins = game.Taps(BuyCoins);
 		Assert.Contains("You do not have enough Coins!", coins);
 		Assert.Equal(10, game.Int("Player", "mCoins"));
-		Play(game, MessageOk);
+		game.Taps(MessageOk);
 		Assert.Equal("Coins", game.Get("Gui", "mWorkshop.mState").ToString());
 
-		Assert.Contains("buy 100 Coins?", Play(game, Tile1));
-		Play(game, MessageOk);
+		Assert.Contains("buy 100 Coins?", game.Taps(Tile1));
+		game.Taps(MessageOk);
 		Assert.Equal(10, game.Int("Player", "mCoins"));
 		Paid(game);
-		Play(game, Tile1, MessageOk);
+		game.Taps(Tile1, MessageOk);
 		Assert.Equal(110, game.Int("Player", "mCoins"));
 	}
 
@@ -180,14 +143,14 @@ public class WorkshopTests
 	{
 		Session game = Game(500000, 200, "5:0", "10:0", "Tasks.dat", "|Tasks^C12:18:0|Data^Time:300^New:0|X",
 			"Stats.dat", "|Stats^Tasks:99|X");
-		Assert.Contains("label \"18/20\"", Play(game, Tasks));
-		string done = Play(game, Back, Workshop, Tile6, "tap 174 241", "tap 185 133", "tap 300 270", "tap 300 270", "tap 209 356");
+		Assert.Contains("label \"18/20\"", game.Taps(Tasks));
+		string done = game.Taps(Back, Workshop, Tile6, "tap 174 241", "tap 185 133", "tap 300 270", "tap 300 270", "tap 209 356");
 		Assert.Contains("Task completed:", done);
 		Assert.Contains("Buy 20 parts", done);
-		string achievement = Play(game, "tap 209 330");
+		string achievement = game.Taps("tap 209 330");
 		Assert.Equal(205, game.Int("Player", "mCoins"));
 		Assert.Contains("Perfectionist", achievement);
-		Play(game, "tap 209 330", Home);
+		game.Taps("tap 209 330", Home);
 		Assert.Empty((IList)game.Get("Task", "mAvailable"));
 		game.Play("wait 300");
 		Assert.NotEmpty((IList)game.Get("Task", "mAvailable"));
@@ -198,10 +161,10 @@ public class WorkshopTests
 	{
 		Session game = Game(500000, 200, "5:0", "10:0", "Stats.dat",
 			"|Stats^Services:3:1^ServicesCar:1:1:1:0^Units:4:5^Cash:1234:7^Points:80:9^Tasks:12^Vulcanized:2^Diagnosed:11^Time:374|X");
-		string stats = Play(game, Stats);
+		string stats = game.Taps(Stats);
 		foreach (string value in new string[] { "12", "1.234", "7", "80", "9", "3", "1" })
 			Assert.Contains("label \"" + value + "\" ", stats);
-		string info = Play(game, "tap 129 327");
+		string info = game.Taps("tap 129 327");
 		Assert.Contains("label \"Perfectionist\"", info);
 		Assert.Contains("label \"Completed tasks\"", info);
 		Assert.Contains("label \"12\" ", info);
@@ -215,32 +178,32 @@ public class WorkshopTests
 	public void OptionsChangeAndSaveTheVolumesAndParametersShowCreditsReachSignInAndRefuseAdvertisementOffUnpaid()
 	{
 		Session game = Game(500000, 200, "5:0", "10:0");
-		string music = Play(game, Options, Tile1, "drag 400 205 300 205", "drag 526 287 400 287");
+		string music = game.Taps(Options, Tile1, "drag 400 205 300 205", "drag 526 287 400 287");
 		Assert.Contains("label \"10%\"", music);
 		Assert.Contains("label \"50%\"", music);
-		object main = GameType(game, "UnityEngine.Camera").GetProperty("main").GetValue(null);
-		Assert.Equal(0.1f, (float)Of(Of(main, "audio"), "volume"), 3);
+		object main = game.Type("UnityEngine.Camera").GetProperty("main").GetValue(null);
+		Assert.Equal(0.1f, (float)Session.Of(Session.Of(main, "audio"), "volume"), 3);
 		foreach (object source in (IList)game.Get("Sound", "mSources"))
-			Assert.Equal(0.5f, (float)Of(source, "volume"), 3);
+			Assert.Equal(0.5f, (float)Session.Of(source, "volume"), 3);
 
-		string parameters = Play(game, Back, Tile2, "drag 324 115 470 115", "drag 400 197 520 197", "tap 320 336", "tap 320 392");
+		string parameters = game.Taps(Back, Tile2, "drag 324 115 470 115", "drag 400 197 520 197", "tap 320 336", "tap 320 392");
 		Assert.Contains("label \"High\"", parameters);
 		Assert.Equal(0, game.Int("Player", "mAutomaticZoom"));
 
-		Assert.Contains("Producer", Play(game, Back, Tile3));
-		Play(game, Back, Tile4);
-		object google = GameType(game, "Singleton`1").MakeGenericType(GameType(game, "GooglePlayManager")).GetProperty("instance").GetValue(null);
-		Assert.Equal("achievements", Of(google, "shown"));
-		Play(game, Tile5);
-		Assert.Equal("Highscore", Of(google, "shown"));
+		Assert.Contains("Producer", game.Taps(Back, Tile3));
+		game.Taps(Back, Tile4);
+		object google = game.Type("Singleton`1").MakeGenericType(game.Type("GooglePlayManager")).GetProperty("instance").GetValue(null);
+		Assert.Equal("achievements", Session.Of(google, "shown"));
+		game.Taps(Tile5);
+		Assert.Equal("Highscore", Session.Of(google, "shown"));
 
-		Assert.Contains("Do you want to disable in-game advertisement?", Play(game, Tile6, "tap 300 267"));
-		Play(game, MessageOk);
+		Assert.Contains("Do you want to disable in-game advertisement?", game.Taps(Tile6, "tap 300 267"));
+		game.Taps(MessageOk);
 		Assert.False((bool)game.Get("Player", "mAdvertisementOff"));
 		Paid(game);
-		Play(game, Tile6, "tap 300 267", MessageOk);
+		game.Taps(Tile6, "tap 300 267", MessageOk);
 		Assert.True((bool)game.Get("Player", "mAdvertisementOff"));
-		Assert.Contains("Audio:10:50^Quality:1^Faster:97:50^Camera:0:0^Tutorial:1:1:1:1^AdOff:1", Saved(game, "Player.dat"));
+		Assert.Contains("Audio:10:50^Quality:1^Faster:97:50^Camera:0:0^Tutorial:1:1:1:1^AdOff:1", game.Saved("Player.dat"));
 	}
 
 	[Theory]
