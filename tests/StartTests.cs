@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 public class StartTests
@@ -58,5 +60,24 @@ public class StartTests
 			Assert.Equal(game.Int("Player", field), again.Int("Player", field));
 		Assert.Equal(3234, again.Int("Player", "mCash"));
 		Assert.Equal(2, again.Int("Player", "mWorkshopSet"));
+	}
+
+	[Fact]
+	public void EveryPartOfTheStateIsLoadedAsItWasSaved()
+	{
+		Session game = new Session(Session.Saves(Session.Player(5000, 50, "3:20", "2:5")));
+		game.Start();
+		game.Play("wait 300", "tap 502 92", "wait 1", "tap 400 110", "wait 1", "tap 259 336", "wait 1", "quit");
+		string[] files = Directory.GetFiles(game.mData);
+		Assert.Equal(9, files.Length);
+		Dictionary<string, string> saved = new Dictionary<string, string>();
+		foreach (string file in files)
+			saved[file] = File.ReadAllText(file);
+		Assert.Contains("|Service^Car:", saved[Path.Combine(game.mData, "Car.dat")]);
+
+		Session again = new Session(game.mData);
+		again.Play("wait 10", "tap 400 240", "quit");
+		foreach (string file in files)
+			Assert.Equal(saved[file], File.ReadAllText(file));
 	}
 }
