@@ -82,6 +82,7 @@ public class Car : MonoBehaviour
 		mContinue = false;
 
 		gameObject.SetActive(true);
+		enabled = true;
 		renderer.material.color = service.mColor;
 
 		List<ServiceUnit> units = new List<ServiceUnit>(service.mChassis);
@@ -192,6 +193,9 @@ public class Car : MonoBehaviour
 			return;
 
 		unit.Select();
+
+		if (Player.mAutomaticZoom)
+			Player.mWorkshop.Zoom(unit.transform.position);
 
 		if (Gui.mTutorial.mActive)
 			Gui.mTutorial.SelectUnit(unit.name);

@@ -161,7 +161,7 @@ public class Gui : MonoBehaviour
 
 	public static void Save()
 	{
-		if( !Player.mTutorial )
+		if( !Player.mTutorial || mState < EGuiState.Main )
 			return;
 
 		Player.Save();
@@ -674,7 +674,7 @@ public class Gui : MonoBehaviour
 	{
 		HidePopup( mLevel );
 
-		if( mLevel.mWorkshop )
+		if( mLevel.mWorkshop && mLevel.mItems.mList.Count > 0 )
 		{
 			GuiLevelItem item = (GuiLevelItem)mLevel.mItems.mList[ 0 ];
 

@@ -48,9 +48,6 @@ public class Player
 	public static int mLevelNext { get { return mLevel * 100; } }
 	public static int mWorkshopNext { get { return mWorkshopLevel * 10; } }
 
-	// the workshop level stops at the highest level that brings new items (Career levels)
-	public static int mWorkshopMax { get { int max = 1; foreach (Career career in Career.mList) if (career.mLevel > max) max = career.mLevel; return max; } }
-
 	public static void Init()
 	{
 		mCash = 2000;
@@ -116,7 +113,7 @@ public class Player
 		Achievement.mWorkshopPoints.Check(Statistics.mWorkshopPoints);
 		Highscore.Set();
 
-		for (mWorkshopProgress += points; mWorkshopProgress >= mWorkshopNext && mWorkshopLevel < mWorkshopMax; )
+		for (mWorkshopProgress += points; mWorkshopProgress >= mWorkshopNext; )
 		{
 			mWorkshopProgress -= mWorkshopNext;
 			mWorkshopLevel++;
@@ -127,8 +124,6 @@ public class Player
 			Gui.ShowPopupInfo(EGuiInfoState.Workshop, null);
 			Task.SetWorkshop();
 		}
-		if (mWorkshopLevel >= mWorkshopMax && mWorkshopProgress > mWorkshopNext)
-			mWorkshopProgress = mWorkshopNext;
 		Gui.mMain.SetWorksopLevel();
 	}
 
@@ -201,7 +196,7 @@ public class Player
 		Data.AddData("Set", mWorkshopSet, mToolboxSet, mVulcanizationSet);
 		Data.AddData("Audio", mMusic, mSound);
 		Data.AddData("Quality", mQuality);
-		Data.AddData("Faster", (int)(mFasterRotation * 100), (int)(mFasterZoom * 100));
+		Data.AddData("Faster", Mathf.RoundToInt(mFasterRotation * 100), Mathf.RoundToInt(mFasterZoom * 100));
 		Data.AddData("Camera", mAutomaticZoom, mResetPosition);
 		Data.AddData("Tutorial", mTutorial, mTutorialRepair, mTutorialToolbox);
 		Data.AddValue(mTutorialVulcanization);

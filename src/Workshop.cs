@@ -69,6 +69,17 @@ public class Workshop : MonoBehaviour
 		}
 	}
 
+	// Automatic zoom on parts: the camera comes halfway to the part, within the pinch limits
+	public void Zoom(Vector3 target)
+	{
+		Transform camera = Camera.main.transform;
+		Vector3 pivot = Gui.mCameraPivot.position;
+		Vector3 position = Vector3.Lerp(camera.position, target, 0.5f) - pivot;
+		float start = Vector3.Distance(Gui.mCameraPosition, pivot);
+		camera.position = pivot + position.normalized * Mathf.Clamp(position.magnitude, start * mDistanceMin, start * mDistanceMax);
+		camera.LookAt(Gui.mCameraPivot);
+	}
+
 	private void Tap()
 	{
 		// Double tap resets camera

@@ -279,4 +279,24 @@ public class MinigameTests
 		Assert.Null(game.Get("Player", "mCar"));
 		Assert.DoesNotContain("Service", game.Saved("Car.dat"));
 	}
+
+	[Fact]
+	public void AutomaticZoomBringsTheCameraCloserToAPickedPartOnlyWhenItIsOnAndADoubleTapResetsIt()
+	{
+		Session game = Game("^Unit:WA4:50");
+		object camera = Session.Of(game.Type("UnityEngine.Camera").GetProperty("main").GetValue(null), "transform");
+		object wheel = Session.Of(UnitOf(game, "K1_Kolo"), "transform");
+		Func<object, object, float> distance = (a, b) => (float)game.Type("UnityEngine.Vector3").GetMethod("Distance").Invoke(null, new[] { Session.Of(a, "position"), Session.Of(b, "position") });
+		float start = distance(camera, wheel);
+		Select(game, "K1_Kolo");
+		Assert.Equal(start, distance(camera, wheel));
+
+		game.Taps("tap 170 90", "tap 400 161", "tap 320 336", "tap 91 455");
+		Assert.True((bool)game.Get("Player", "mAutomaticZoom"));
+		game.Taps(Unit(game.Screen(), "K1_Kolo"));
+		Assert.InRange(distance(camera, wheel), 0f, start - 0.5f);
+
+		game.Play("tap 400 470", "tap 400 470");
+		Assert.Equal(start, distance(camera, wheel));
+	}
 }

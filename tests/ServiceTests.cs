@@ -131,6 +131,8 @@ public class ServiceTests
 		step(44, new[] { "tap 150 25", Back, Continue });
 		Assert.False((bool)game.Get("Gui", "mTutorial.mActive"));
 		Assert.True((bool)game.Get("Player", "mTutorial"));
+		game.Taps(Orders, FirstOrder, Take);
+		Assert.Contains("Do you want to start the service?", game.Taps(On(game, "S_FiltrPow")));
 		Assert.Contains("Tutorial:1:", game.Saved("Player.dat"));
 	}
 

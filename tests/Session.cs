@@ -32,12 +32,13 @@ public class Session
 		program.GetMethod("Start").Invoke(null, new object[] { new string[] { mData } });
 	}
 
-	// Plays the commands as typed on the example's standard input, returns what they printed
+	// Plays the commands as typed on the example's standard input, returns what they printed; fails on an error the game logged
 	public string Play(params string[] commands)
 	{
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter(), errors = new StringWriter();
+		TextWriter console = Console.Out, error = Console.Error;
 		Console.SetOut(output);
+		Console.SetError(errors);
 		try
 		{
 			foreach (string command in commands)
@@ -46,7 +47,9 @@ public class Session
 		finally
 		{
 			Console.SetOut(console);
+			Console.SetError(error);
 		}
+		Xunit.Assert.DoesNotContain("Error:", errors.ToString());
 		return output.ToString();
 	}
 
@@ -96,7 +99,7 @@ public class Session
 	public static string Player(int cash, int coins, string level = "1:0", string workshop = "1:0", int building = 1, string tutorials = "1:1:1")
 	{
 		return "|Player^Cash:" + cash + ":" + coins + "^Level:" + level + "^Workshop:" + workshop + "^Set:" + building + ":1:1^Audio:50:100" +
-			"^Quality:0^Faster:50:50^Camera:1:1^Tutorial:1:" + tutorials + "^AdOff:0|X";
+			"^Quality:0^Faster:50:50^Camera:0:1^Tutorial:1:" + tutorials + "^AdOff:0|X";
 	}
 
 	// Each command followed by a second of play, then the screen

@@ -63,9 +63,9 @@ public class StartTests
 	}
 
 	[Fact]
-	public void EveryPartOfTheStateIsLoadedAsItWasSaved()
+	public void EveryPartOfTheStateIsLoadedAsItWasSavedAndLeavingBeforeTheMainScreenSavesNothing()
 	{
-		Session game = new Session(Session.Saves(Session.Player(5000, 50, "3:20", "2:5")));
+		Session game = new Session(Session.Saves(Session.Player(5000, 50, "3:20", "2:5").Replace("Faster:50:50", "Faster:23:73")));
 		game.Start();
 		game.Play("wait 300", "tap 502 92", "wait 1", "tap 400 110", "wait 1", "tap 259 336", "wait 1", "quit");
 		string[] files = Directory.GetFiles(game.mData);
@@ -74,10 +74,14 @@ public class StartTests
 		foreach (string file in files)
 			saved[file] = File.ReadAllText(file);
 		Assert.Contains("|Service^Car:", saved[Path.Combine(game.mData, "Car.dat")]);
+		Assert.Contains("^Faster:23:73^", saved[Path.Combine(game.mData, "Player.dat")]);
 
-		Session again = new Session(game.mData);
-		again.Play("wait 10", "tap 400 240", "quit");
-		foreach (string file in files)
-			Assert.Equal(saved[file], File.ReadAllText(file));
+		// quit during the logos, then from the main screen
+		foreach (string[] play in new[] { new[] { "wait 2", "quit" }, new[] { "wait 10", "tap 400 240", "wait 0.6", "quit" } })
+		{
+			new Session(game.mData).Play(play);
+			foreach (string file in files)
+				Assert.Equal(saved[file], File.ReadAllText(file));
+		}
 	}
 }

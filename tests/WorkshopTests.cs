@@ -88,13 +88,17 @@ public class WorkshopTests
 	}
 
 	[Fact]
-	public void TheWorkshopLevelStopsAtTheHighestLevelThatBringsItems()
+	public void FasterWorkWithTooFewCoinsIsRefusedAndWorkshopLevelsGoOnPastTheLastNewItemWithTheirMasterTasks()
 	{
-		Session game = Game(500000, 200, "1:0", "10:95");
-		string screen = game.Taps(Workshop, Tile5, "tap 174 314", BuyCash, MessageOk, "tap 626 318", MessageOk);
-		Assert.Equal(10, game.Int("Player", "mWorkshopLevel"));
-		Assert.DoesNotContain("Congratulations", screen);
-		Assert.Contains("label \"(100/100)\"", screen);
+		Session game = Game(500000, 3, "1:0", "10:95", "Tasks.dat", "|Tasks^C1:0:0^C2:0:0^MW:10:0|Data^Time:200^New:0|X", "TaskData.dat", "|Levels^Career:0^Master:2|X");
+		Assert.Contains("You do not have enough Coins!", game.Taps(Workshop, Tile5, "tap 174 314", BuyCash, MessageOk, "tap 626 318", MessageOk));
+		Assert.Equal(3, game.Int("Player", "mCoins"));
+
+		Assert.Contains("New Workshop Level: 11", game.Taps("tap 591 306", Home, "wait 180"));
+		Assert.Contains("Gain 11 Workshop Level", game.Taps(LevelOk));
+		game.Taps("tap 209 330");
+		Assert.Equal(18, game.Int("Player", "mCoins"));
+		Assert.Contains("Gain 2 Player Level", game.Taps("wait 30", Tasks));
 	}
 
 	[Fact]
@@ -186,9 +190,9 @@ public class WorkshopTests
 		foreach (object source in (IList)game.Get("Sound", "mSources"))
 			Assert.Equal(0.5f, (float)Session.Of(source, "volume"), 3);
 
-		string parameters = game.Taps(Back, Tile2, "drag 324 115 470 115", "drag 400 197 520 197", "tap 320 336", "tap 320 392");
+		string parameters = game.Taps(Back, Tile2, "drag 324 115 470 115", "drag 400 197 520 197", "drag 400 270 459 270", "tap 320 336", "tap 320 392");
 		Assert.Contains("label \"High\"", parameters);
-		Assert.Equal(0, game.Int("Player", "mAutomaticZoom"));
+		Assert.Equal(1, game.Int("Player", "mAutomaticZoom"));
 
 		Assert.Contains("Producer", game.Taps(Back, Tile3));
 		game.Taps(Back, Tile4);
@@ -203,7 +207,10 @@ public class WorkshopTests
 		Paid(game);
 		game.Taps(Tile6, "tap 300 267", MessageOk);
 		Assert.True((bool)game.Get("Player", "mAdvertisementOff"));
-		Assert.Contains("Audio:10:50^Quality:1^Faster:97:50^Camera:0:0^Tutorial:1:1:1:1^AdOff:1", game.Saved("Player.dat"));
+		Assert.Contains("Audio:10:50^Quality:1^Faster:97:73^Camera:1:0^Tutorial:1:1:1:1^AdOff:1", game.Saved("Player.dat"));
+		Session again = new Session(game.mData);
+		again.Start();
+		Assert.Contains("label \"73%\"", again.Taps(Options, Tile2));
 	}
 
 	[Theory]

@@ -43,10 +43,10 @@ public class GuiParameters : GuiWindow
 
 		mRotation = new GuiSlider(Content.mTextureMainMenu, 65, 64, 66, 63, 300, 40);
 		mRotation.SetPosition(mRect, 0, mRotationText.GetDown() - 6, EAlign.Up);
-		mRotation.SetValue((int)(Player.mFasterRotation * 100.0f));
+		mRotation.SetValue(Mathf.RoundToInt(Player.mFasterRotation * 100.0f));
 		mRotation.onChanged += onChangeRotation;
 
-		mRotationPercent = new GuiText(Content.mFontSmall, TextAnchor.UpperCenter, 300, 30, Content.mColorText, (int)(Player.mFasterRotation * 100) + "%");
+		mRotationPercent = new GuiText(Content.mFontSmall, TextAnchor.UpperCenter, 300, 30, Content.mColorText, Mathf.RoundToInt(Player.mFasterRotation * 100) + "%");
 		mRotationPercent.SetPosition(mRect, 0, mRotation.GetDown() - 12, EAlign.Up);
 
 		mZoomText = new GuiText(Content.mFontMedium, TextAnchor.LowerCenter, 300, 30, Content.mColorText, Localization.Get(ETranslate.ZoomFaster));
@@ -54,10 +54,10 @@ public class GuiParameters : GuiWindow
 
 		mZoom = new GuiSlider(Content.mTextureMainMenu, 65, 64, 66, 63, 300, 40);
 		mZoom.SetPosition(mRect, 0, mZoomText.GetDown() - 6, EAlign.Up);
-		mZoom.SetValue((int)(Player.mFasterZoom * 100.0f));
+		mZoom.SetValue(Mathf.RoundToInt(Player.mFasterZoom * 100.0f));
 		mZoom.onChanged += onChangeZoom;
 
-		mZoomPercent = new GuiText(Content.mFontSmall, TextAnchor.UpperCenter, 300, 30, Content.mColorText, (int)(Player.mFasterZoom * 100) + "%");
+		mZoomPercent = new GuiText(Content.mFontSmall, TextAnchor.UpperCenter, 300, 30, Content.mColorText, Mathf.RoundToInt(Player.mFasterZoom * 100) + "%");
 		mZoomPercent.SetPosition(mRect, 0, mZoom.GetDown() - 12, EAlign.Up);
 
 		mZoomAutomatic = new GuiCheckbox(Content.mTextureMainMenu, 61, 61, 62, 62);

@@ -1,4 +1,4 @@
-// Stands in for the iOS Game Center plug-in (GameCenterManager, AchievementTemplate): no network, it holds scores and achievement progress
+// Stands in for the iOS Game Center plug-in (GameCenterManager, AchievementTemplate): no network, it holds achievement progress
 using System.Collections.Generic;
 
 public class AchievementTemplate
@@ -11,8 +11,6 @@ public static class GameCenterManager
 {
 	public static EventDispatcher dispatcher = new EventDispatcher();
 	public static List<AchievementTemplate> achievements = new List<AchievementTemplate>();
-	public static Dictionary<string, int> scores = new Dictionary<string, int>();
-	public static string shown;
 
 	public static void registerAchievement(string id)
 	{
@@ -29,7 +27,6 @@ public static class GameCenterManager
 
 	public static void reportScore(int score, string leaderboard)
 	{
-		scores[leaderboard] = score;
 	}
 
 	public static void submitAchievement(float percent, string id, bool notify)
@@ -40,11 +37,9 @@ public static class GameCenterManager
 
 	public static void showLeaderBoards()
 	{
-		shown = "leaderboards";
 	}
 
 	public static void showAchievements()
 	{
-		shown = "achievements";
 	}
 }

@@ -9,18 +9,9 @@ public enum GADBannerSize
 
 public class GoogleMobileAdBanner
 {
-	public TextAnchor mAnchor;
-	public GADBannerSize mSize;
 	public bool ShowOnLoad = true;
 	public bool IsLoaded = true;
 	public bool IsOnScreen;
-	public int mRefreshed;
-
-	public GoogleMobileAdBanner(TextAnchor anchor, GADBannerSize size)
-	{
-		mAnchor = anchor;
-		mSize = size;
-	}
 
 	public void Show()
 	{
@@ -34,7 +25,6 @@ public class GoogleMobileAdBanner
 
 	public void Refresh()
 	{
-		mRefreshed++;
 	}
 }
 
@@ -42,7 +32,6 @@ public static class GoogleMobileAd
 {
 	public static bool IsInited;
 	public static string BannersUunitId = string.Empty;
-	public static string mIOSId = string.Empty;
 
 	public static void Init(string android, string ios)
 	{
@@ -53,11 +42,10 @@ public static class GoogleMobileAd
 	public static void SetBannersUnitID(string android, string ios)
 	{
 		BannersUunitId = android;
-		mIOSId = ios;
 	}
 
 	public static GoogleMobileAdBanner CreateAdBanner(TextAnchor anchor, GADBannerSize size)
 	{
-		return new GoogleMobileAdBanner(anchor, size);
+		return new GoogleMobileAdBanner();
 	}
 }

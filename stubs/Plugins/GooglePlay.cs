@@ -1,4 +1,4 @@
-// Stands in for the Google Play Games plug-in (Singleton, its event dispatcher and CEvent, GooglePlayConnection, GooglePlayManager, GooglePlayResult, GPAchievement): no network, it holds connection, scores and achievement steps
+// Stands in for the Google Play Games plug-in (Singleton, its event dispatcher and CEvent, GooglePlayConnection, GooglePlayManager, GooglePlayResult, GPAchievement): no network, it holds connection and achievement steps
 using System;
 using System.Collections.Generic;
 
@@ -21,7 +21,6 @@ public class Singleton<T> where T : class, new()
 
 public class CEvent
 {
-	public string name;
 	public object data;
 }
 
@@ -47,7 +46,7 @@ public class EventDispatcher
 	{
 		if (mListeners.ContainsKey(name))
 		{
-			CEvent e = new CEvent { name = name, data = data };
+			CEvent e = new CEvent { data = data };
 			foreach (Action<CEvent> listener in mListeners[name].ToArray())
 			{
 				listener(e);
@@ -80,12 +79,10 @@ public class GooglePlayConnection : EventDispatcher
 public class GooglePlayManager : EventDispatcher
 {
 	public Dictionary<string, GPAchievement> achievements = new Dictionary<string, GPAchievement>();
-	public Dictionary<string, int> scores = new Dictionary<string, int>();
 	public string shown;
 
 	public void submitScore(string leaderboard, int score)
 	{
-		scores[leaderboard] = score;
 	}
 
 	public void incrementAchievement(string id, int steps)

@@ -42,7 +42,6 @@ namespace UnityEngine
 	public class GUIStyle
 	{
 		public Font font;
-		public int fontSize;
 		public TextAnchor alignment;
 		public GUIStyleState normal = new GUIStyleState();
 		public Vector2 CalcSize(GUIContent content)
@@ -85,11 +84,6 @@ namespace UnityEngine
 		public static void DrawTextureWithTexCoords(Rect rect, Texture texture, Rect texCoords)
 		{
 			if (color.a > 0f) Host.Record(rect, null, texture, texCoords);
-		}
-
-		public static void DrawTextureWithTexCoords(Rect rect, Texture texture, Rect texCoords, bool alphaBlend)
-		{
-			DrawTextureWithTexCoords(rect, texture, texCoords);
 		}
 	}
 

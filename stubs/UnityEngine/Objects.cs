@@ -11,39 +11,9 @@ namespace UnityEngine
 	public class Object
 	{
 		string mName;
-		internal bool mDestroyed;
 		public virtual string name { get { return mName; } set { mName = value; } }
-		public static bool operator ==(Object a, Object b)
-		{
-			bool an = (object)a == null || a.mDestroyed, bn = (object)b == null || b.mDestroyed;
-			return an || bn ? an && bn : (object)a == (object)b;
-		}
-		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return o != null; }
-		public override bool Equals(object o) { return (object)this == o; }
-		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 		public static void DontDestroyOnLoad(Object o) { }
-		public static void Destroy(Object o)
-		{
-			if (o is GameObject)
-			{
-				GameObject g = (GameObject)o;
-				for (int i = g.transform.mChildren.Count - 1; i >= 0; i--) Destroy(g.transform.mChildren[i].gameObject);
-				for (int i = g.mComponents.Count - 1; i >= 0; i--) Destroy(g.mComponents[i]);
-				g.transform.SetParent(null, false);
-				Host.mObjects.Remove(g);
-			}
-			else if (o is Component)
-			{
-				Component c = (Component)o;
-				c.gameObject.mComponents.Remove(c);
-				if (c is MonoBehaviour) Host.Destroyed((MonoBehaviour)c);
-				Host.mCameras.Remove(c as Camera);
-				Host.mColliders.Remove(c as Collider);
-			}
-			o.mDestroyed = true;
-		}
 	}
 
 	public class GameObject : Object
@@ -52,7 +22,6 @@ namespace UnityEngine
 		public Transform transform;
 		internal List<Component> mComponents = new List<Component>();
 		internal bool mActive = true;
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -99,7 +68,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public static GameObject Find(string path)
 		{
 			string[] parts = path.Split('/');
@@ -121,11 +89,9 @@ namespace UnityEngine
 		public GameObject gameObject { get { return mGameObject; } }
 		public Transform transform { get { return mGameObject.transform; } }
 		public override string name { get { return mGameObject.name; } set { mGameObject.name = value; } }
-		public string tag { get { return mGameObject.tag; } set { mGameObject.tag = value; } }
 		public Renderer renderer { get { return mGameObject.renderer; } }
 		public Collider collider { get { return mGameObject.collider; } }
 		public AudioSource audio { get { return mGameObject.audio; } }
-		public Camera camera { get { return mGameObject.camera; } }
 		public T GetComponent<T>() where T : Component { return mGameObject.GetComponent<T>(); }
 	}
 
@@ -149,7 +115,6 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 		internal Transform() { }
 		public Transform parent { get { return mParent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 pos = position, scale = lossyScale;
@@ -187,12 +152,11 @@ namespace UnityEngine
 			set { localRotation = mParent == null ? value : Quaternion.Inverse(mParent.rotation) * value; }
 		}
 		public Vector3 lossyScale { get { return mParent == null ? localScale : Vector3.Scale(mParent.lossyScale, localScale); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
-		public void Rotate(Vector3 euler) { localRotation = localRotation * Quaternion.Euler(euler); }
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
@@ -222,7 +186,6 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 		public static Camera main
 		{
@@ -319,15 +282,12 @@ namespace UnityEngine
 		float mEnd = -1f;
 		public bool isPlaying { get { return mEnd >= 0f && (loop || Time.time < mEnd); } }
 		public void Play() { mEnd = Time.time + (clip == null ? 0f : clip.length); }
-		public void Stop() { mEnd = -1f; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
 	public static class Physics
@@ -347,7 +307,6 @@ namespace UnityEngine
 				if (t < 0f || t > distance || (hit.collider != null && t >= hit.distance)) continue;
 				hit.collider = c;
 				hit.distance = t;
-				hit.point = ray.GetPoint(t);
 			}
 			return hit.collider != null;
 		}
@@ -356,7 +315,6 @@ namespace UnityEngine
 	public static class Resources
 	{
 		static Dictionary<string, Object> mLoaded = new Dictionary<string, Object>();
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static Object Load(string path, Type type)
 		{
 			Object o;
@@ -390,9 +348,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int mLevel;
-		public static int GetQualityLevel() { return mLevel; }
-		public static void SetQualityLevel(int index) { mLevel = index; }
+		public static void SetQualityLevel(int index) { }
 	}
 
 	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
@@ -421,6 +377,5 @@ namespace UnityEngine
 				return SystemLanguage.English;
 			}
 		}
-		public static void Quit() { Host.Quit(); }
 	}
 }

@@ -86,6 +86,7 @@ public class GuiCoins : GuiWindow
 		Init( true );
 
 		mCareer = career;
+		mCount = career.mCoinsFaster;
 		
 		mTimeText.SetTime( mCareer.mWorkingTime );
 	}
