@@ -195,7 +195,7 @@ public class Car : MonoBehaviour
 		unit.Select();
 
 		if (Player.mAutomaticZoom)
-			Player.mWorkshop.Zoom(unit.transform.position);
+			Player.mWorkshop.Zoom(unit.transform);
 
 		if (Gui.mTutorial.mActive)
 			Gui.mTutorial.SelectUnit(unit.name);

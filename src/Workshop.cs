@@ -69,15 +69,15 @@ public class Workshop : MonoBehaviour
 		}
 	}
 
-	// Automatic zoom on parts: the camera comes halfway to the part, within the pinch limits
-	public void Zoom(Vector3 target)
+	// Automatic zoom on parts: the camera comes halfway to the part, within the pinch limits, and looks at it
+	public void Zoom(Transform part)
 	{
 		Transform camera = Camera.main.transform;
 		Vector3 pivot = Gui.mCameraPivot.position;
-		Vector3 position = Vector3.Lerp(camera.position, target, 0.5f) - pivot;
+		Vector3 position = Vector3.Lerp(camera.position, part.position, 0.5f) - pivot;
 		float start = Vector3.Distance(Gui.mCameraPosition, pivot);
 		camera.position = pivot + position.normalized * Mathf.Clamp(position.magnitude, start * mDistanceMin, start * mDistanceMax);
-		camera.LookAt(Gui.mCameraPivot);
+		camera.LookAt(part);
 	}
 
 	private void Tap()
