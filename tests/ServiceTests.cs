@@ -132,7 +132,7 @@ public class ServiceTests
 		Assert.False((bool)game.Get("Gui", "mTutorial.mActive"));
 		Assert.True((bool)game.Get("Player", "mTutorial"));
 		game.Taps(Orders, FirstOrder, Take);
-		Assert.Contains("Do you want to start the service?", game.Taps(On(game, "S_FiltrPow")));
+		Assert.Contains("Do you want to start the service?", game.Taps(On(game, "K1_Kolo")));
 		Assert.Contains("Tutorial:1:", game.Saved("Player.dat"));
 	}
 
