@@ -34,10 +34,8 @@ public class Workshop : MonoBehaviour
 		{
 			mTouch = false;
 
-			float start = Vector3.Distance(Gui.mCameraPosition, pivot);
 			float distance = Vector3.Distance(camera.position, pivot) - GuiInput.mZoomOffset * (Player.mSpeedZoom + Player.mFasterZoom * Player.mSpeedZoomFaster);
-			distance = Mathf.Clamp(distance, start * mDistanceMin, start * mDistanceMax);
-			camera.position = pivot + (camera.position - pivot).normalized * distance;
+			camera.position = Place(pivot, camera.position - pivot, distance);
 			return;
 		}
 
@@ -75,9 +73,15 @@ public class Workshop : MonoBehaviour
 		Transform camera = Camera.main.transform;
 		Vector3 pivot = Gui.mCameraPivot.position;
 		Vector3 position = Vector3.Lerp(camera.position, part.position, 0.5f) - pivot;
-		float start = Vector3.Distance(Gui.mCameraPosition, pivot);
-		camera.position = pivot + position.normalized * Mathf.Clamp(position.magnitude, start * mDistanceMin, start * mDistanceMax);
+		camera.position = Place(pivot, position, position.magnitude);
 		camera.LookAt(part);
+	}
+
+	// The camera's place in the direction from the pivot, at the distance kept within the pinch limits
+	private Vector3 Place(Vector3 pivot, Vector3 direction, float distance)
+	{
+		float start = Vector3.Distance(Gui.mCameraPosition, pivot);
+		return pivot + direction.normalized * Mathf.Clamp(distance, start * mDistanceMin, start * mDistanceMax);
 	}
 
 	private void Tap()
