@@ -23,16 +23,24 @@ public static class Program
 		if (w.Length == 0)
 			return true;
 		Func<int, float> f = i => float.Parse(w[i], CultureInfo.InvariantCulture);
-		switch (w[0])
+		string usage = "commands: tap X Y, drag X1 Y1 X2 Y2, hold X Y SECONDS, scroll D, wait SECONDS, screen, quit";
+		try
 		{
-			case "tap": Host.Tap(f(1), f(2)); break;
-			case "drag": Host.Drag(f(1), f(2), f(3), f(4)); break;
-			case "hold": Host.Hold(f(1), f(2), f(3)); break;
-			case "scroll": Host.Scroll(f(1)); break;
-			case "wait": Host.Wait(f(1)); break;
-			case "screen": Console.WriteLine(Host.Describe()); break;
-			case "quit": Host.Quit(); return false;
-			default: Console.WriteLine("commands: tap X Y, drag X1 Y1 X2 Y2, hold X Y SECONDS, scroll D, wait SECONDS, screen, quit"); break;
+			switch (w[0])
+			{
+				case "tap": Host.Tap(f(1), f(2)); break;
+				case "drag": Host.Drag(f(1), f(2), f(3), f(4)); break;
+				case "hold": Host.Hold(f(1), f(2), f(3)); break;
+				case "scroll": Host.Scroll(f(1)); break;
+				case "wait": Host.Wait(f(1)); break;
+				case "screen": Console.WriteLine(Host.Describe()); break;
+				case "quit": Host.Quit(); return false;
+				default: Console.WriteLine(usage); break;
+			}
+		}
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+		{
+			Console.WriteLine(usage);
 		}
 		return true;
 	}

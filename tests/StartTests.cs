@@ -8,6 +8,7 @@ public class StartTests
 	public void FirstRunShowsLogosLoadingThenTheMainScreenWithTheTutorial()
 	{
 		Session game = new Session();
+		Assert.Equal(2, game.Play("tap 400", "wait soon").Split("commands: tap X Y").Length - 1);
 		Assert.Contains("Textures/Logos 2,1 322x400", game.Play("wait 1", "screen"));
 		Assert.Contains("Textures/Logos 327,2 280x400", game.Play("wait 4", "screen"));
 		Assert.Contains("label \"Tap anywhere to continue\"", game.Play("wait 5", "screen"));
@@ -83,5 +84,12 @@ public class StartTests
 			foreach (string file in files)
 				Assert.Equal(saved[file], File.ReadAllText(file));
 		}
+
+		// a save cut short to an empty file loads as if it were not there
+		File.WriteAllText(Path.Combine(game.mData, "Car.dat"), "");
+		Session cut = new Session(game.mData);
+		cut.Start();
+		Assert.Equal("Main", cut.Get("Gui", "mState").ToString());
+		Assert.Null(cut.Get("Player", "mCar"));
 	}
 }

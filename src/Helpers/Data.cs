@@ -22,9 +22,11 @@ public class Data
 
         if (File.Exists(filename) == true)
         {
-            StreamReader stream = new StreamReader(filename);
-            string[] groups = (stream.ReadLine()).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-            stream.Close();
+            string[] groups;
+            using (StreamReader stream = new StreamReader(filename))
+            {
+                groups = (stream.ReadLine() ?? string.Empty).Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+            }
 
             foreach (string group in groups)
             {

@@ -104,6 +104,7 @@ public class GuiService : GuiWindow
         mServicesCount[0].SetText(service.mUnitsRed[0].ToString());
         mServicesCount[1].SetText(service.mUnitsRed[1].ToString());
         mServicesCount[2].SetText(service.mUnitsRed[2].ToString());
+        mPlayerLevel.SetText(service.mPlayerLevel.ToString());
         mCash.SetText(Helper.ToCash(service.mCash));
         mTime.SetText(Helper.ToTime(service.mTime));
     }

@@ -293,6 +293,6 @@ public class GuiButton : GuiItem
 
 	private void RenderBase()
 	{
-		GUI.DrawTextureWithTexCoords(mRect, mTexture, mActive ? (mDown ? mPressed.mUV : mNormal.mUV) : mDisabled.mUV);
+		GUI.DrawTextureWithTexCoords(mRect, mTexture, mActive || mDisabled == null ? (mDown ? mPressed.mUV : mNormal.mUV) : mDisabled.mUV);
 	}
 }
