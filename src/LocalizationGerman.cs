@@ -332,7 +332,7 @@ public class LocalizationGerman : Localization
 		mText[292] = "Bremssattel (Vordere)";	
 		mText[293] = "Bremsscheibe";
 		mText[294] = "Stoßdämpfer B (rechst-vordere)";
-		mText[295] = "Stoßdämpfer B (rechst-vordere)";	
+		mText[295] = "Stoßdämpfer B (links-vordere)";	
 		mText[296] = "Sportsrad";
 		
 		mText[297] = "Klicke für die Liste mit verfügbaren Angeboten";

@@ -28,12 +28,12 @@ public class GuiPopup : GuiImage
                 mRects[0] = new Rect(0, 0, mFrames[0].mRect.width, mFrames[0].mRect.height);
                 mRects[1] = new Rect(mFrames[0].mRect.width, 0, width - mFrames[0].mRect.width * 2, mFrames[0].mRect.height);
                 mRects[2] = new Rect(width - mFrames[0].mRect.width, 0, mFrames[2].mRect.width, mFrames[2].mRect.height);
-                mRects[3] = new Rect(0, mFrames[0].mRect.width, mFrames[0].mRect.width, height - mFrames[0].mRect.height - mFrames[6].mRect.height);
-                mRects[4] = new Rect(mFrames[0].mRect.width, mFrames[0].mRect.width, width - mFrames[0].mRect.width * 2, height - mFrames[0].mRect.height - mFrames[6].mRect.height);
-                mRects[5] = new Rect(width - mFrames[0].mRect.width, mFrames[0].mRect.width, mFrames[0].mRect.width, height - mFrames[0].mRect.height - mFrames[6].mRect.height);
+                mRects[3] = new Rect(0, mFrames[0].mRect.height, mFrames[0].mRect.width, height - mFrames[0].mRect.height - mFrames[6].mRect.height);
+                mRects[4] = new Rect(mFrames[0].mRect.width, mFrames[0].mRect.height, width - mFrames[0].mRect.width * 2, height - mFrames[0].mRect.height - mFrames[6].mRect.height);
+                mRects[5] = new Rect(width - mFrames[0].mRect.width, mFrames[0].mRect.height, mFrames[0].mRect.width, height - mFrames[0].mRect.height - mFrames[6].mRect.height);
                 mRects[6] = new Rect(0, height - mFrames[6].mRect.height, mFrames[6].mRect.width, mFrames[6].mRect.height);
                 mRects[7] = new Rect(mFrames[6].mRect.width, height - mFrames[7].mRect.height, width - mFrames[6].mRect.width * 2, mFrames[7].mRect.height);
-                mRects[8] = new Rect(width - mFrames[8].mRect.width, height - mFrames[8].mRect.height, mFrames[6].mRect.width, mFrames[8].mRect.height);
+                mRects[8] = new Rect(width - mFrames[8].mRect.width, height - mFrames[8].mRect.height, mFrames[8].mRect.width, mFrames[8].mRect.height);
                 break;
             case EPopup.Horizontal:
                 mFrames = new GuiFrame[3];
@@ -44,7 +44,7 @@ public class GuiPopup : GuiImage
                 }
                 mRects[0] = new Rect(0, 0, mFrames[0].mRect.width, mFrames[0].mRect.height);
                 mRects[1] = new Rect(mFrames[0].mRect.width, 0, width - mFrames[0].mRect.width - mFrames[2].mRect.width, mFrames[1].mRect.height);
-                mRects[2] = new Rect(width - mFrames[0].mRect.width, 0, mFrames[2].mRect.width, mFrames[2].mRect.height);
+                mRects[2] = new Rect(width - mFrames[2].mRect.width, 0, mFrames[2].mRect.width, mFrames[2].mRect.height);
                 break;
             case EPopup.Vertical:
                 mFrames = new GuiFrame[3];
@@ -55,7 +55,7 @@ public class GuiPopup : GuiImage
                 }
                 mRects[0] = new Rect(0, 0, mFrames[0].mRect.width, mFrames[0].mRect.height);
                 mRects[1] = new Rect(0, mFrames[0].mRect.height, mFrames[0].mRect.width, height - mFrames[0].mRect.height - mFrames[2].mRect.height);
-                mRects[2] = new Rect(0, height - mFrames[0].mRect.height, mFrames[2].mRect.width, mFrames[2].mRect.height);
+                mRects[2] = new Rect(0, height - mFrames[2].mRect.height, mFrames[2].mRect.width, mFrames[2].mRect.height);
                 break;
         }
     }

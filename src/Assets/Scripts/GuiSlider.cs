@@ -34,7 +34,7 @@ public class GuiSlider : GuiItem
     {
         count--;
         mAreas = true;
-        mAreasOffset = mMax / (count * 2);
+        mAreasOffset = mMax / (count * 2f);
         mAreasCount = count;
     }
 

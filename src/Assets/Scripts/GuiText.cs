@@ -41,6 +41,7 @@ public class GuiText : GuiItem
     public void SetText(string text)
     {
         mText = text;
+        mValue = -1;
     }
 
     public void SetValue(int value)

@@ -23,6 +23,7 @@ public class GuiTextFlicker : GuiText
     public void SetFlickerTime(float time)
     {
         mFlickerTime = time;
+        mFlickerAlpha = time / 0.75f;
     }
 
     public void SetFlicker(bool flicker)

@@ -84,6 +84,8 @@ public class GuiWindow
                 mRect.y = (int)(Gui.mHeight * 0.5f - mRect.height * 0.5f);
                 break;
             case EAlign.Up:
+                mRect.x = (int)(Gui.mWidth * 0.5f - mRect.width * 0.5f);
+                mRect.y = 0;
                 break;
             case EAlign.Down:
                 mRect.x = (int)(Gui.mWidth * 0.5f - mRect.width * 0.5f);

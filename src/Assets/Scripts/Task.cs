@@ -398,7 +398,7 @@ public class Task
 			{
 				if (career == task.mData.mDataCareer && career.mBought)
 				{
-					++task.mDone;
+					task.mDone = task.mCount;
 					task.Calculate();
 				}
 			}

@@ -16,6 +16,7 @@ public class Vulcanization : MonoBehaviour
 	Vector2 mBegin;
 	Vector2 mEnd;
 	Vector3 mTirePosition = new Vector3();
+	Quaternion mWheelRotation;
 	Vector3 mCameraPosition;
 	Quaternion mCameraRotation;
 	RaycastHit mHit = new RaycastHit();
@@ -67,6 +68,7 @@ public class Vulcanization : MonoBehaviour
 		WheelSide.gameObject.SetActive(false);
 
 		mTirePosition = Tire.transform.localPosition;
+		mWheelRotation = WheelUp.localRotation;
 	}
 
 	// Show screen
@@ -99,7 +101,7 @@ public class Vulcanization : MonoBehaviour
 
 		// Reset model
 		WheelSide.localEulerAngles = new Vector3(0f, 90f, 0f);
-		WheelUp.Rotate(Vector3.left, 0f);
+		WheelUp.localRotation = mWheelRotation;
 		Tire.transform.localPosition = mTirePosition;
 
 		// GUI

@@ -152,7 +152,7 @@ public class GuiOrder : GuiListItem
 
 	private void onUp(GuiButton sender, object tag)
 	{
-		mPopup.SetColor(Color.white);
+		mPopup.SetColor(mAvailableTime.mFlicker ? Color.gray : Color.white);
 	}
 
 	public void SetShowed()
