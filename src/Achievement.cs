@@ -128,15 +128,15 @@ public class Achievement
         }
         if (mPercent < 100)
         {
-            int num = (int)((float)count / (float)mCount * 100f);
-            if (num > 100)
+            int percent = (int)((float)count / (float)mCount * 100f);
+            if (percent > 100)
             {
-                num = 100;
+                percent = 100;
             }
-            if (num > mPercent)
+            if (percent > mPercent)
             {
-                int num2 = num - mPercent;
-                mPercent = num;
+                int steps = percent - mPercent;
+                mPercent = percent;
                 mState = 1;
                 Save();
                 if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -149,7 +149,7 @@ public class Achievement
                     mState = 0;
                     if (mPercent > mNumsteps)
                     {
-                        GameCenter.SetAndroidAchievement(mName, num2);
+                        GameCenter.SetAndroidAchievement(mName, steps);
                     }
                 }
             }
@@ -314,11 +314,11 @@ public class Achievement
     public static void Load()
     {
         Data.Load("Achievements.dat");
-        foreach (DataGroup mGroup in Data.mGroups)
+        foreach (DataGroup group in Data.mGroups)
         {
-            if (mGroup.mName == "Ach")
+            if (group.mName == "Ach")
             {
-                foreach (DataItem item in mGroup.mItems)
+                foreach (DataItem item in group.mItems)
                 {
                     Achievement achievement = Get(item.GetName());
                     if (achievement != null)

@@ -39,7 +39,7 @@ public enum ECareer
 	Advertisement1, Advertisement2, Advertisement3
 }
 
-public enum ETask { Cyclic, Career, Master, Repaired = Cyclic }
+public enum ETask { Cyclic, Career, Master }
 
 public enum ETaskCyclic
 {

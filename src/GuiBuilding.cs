@@ -20,12 +20,12 @@ public class GuiBuilding : GuiWindow
 		mButtonBuilding2 = Career.CreateButton( Career.mList[ 5 ] );
 		mButtonBuilding3 = Career.CreateButton( Career.mList[ 6 ] );
 		
-		int i = mButtonBuilding1.GetWidth();
+		int width = mButtonBuilding1.GetWidth();
 		int y = -(int)(Gui.mBackHeight * 0.5f);
 
-		mButtonBuilding1.SetPosition( mRect, -i -20, y, EAlign.Center );
+		mButtonBuilding1.SetPosition( mRect, -width -20, y, EAlign.Center );
 		mButtonBuilding2.SetPosition( mRect, 0, y, EAlign.Center );
-		mButtonBuilding3.SetPosition( mRect,  i +20, y, EAlign.Center );
+		mButtonBuilding3.SetPosition( mRect,  width +20, y, EAlign.Center );
 		
 		SetWorkshopAvailable( true );
 	}

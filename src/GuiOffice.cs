@@ -33,15 +33,15 @@ public class GuiOffice : GuiWindow
 		int size = mButtonTraining1.GetWidth();
 		
 		int offset = (int)(mButtonTraining1.GetHeight() * 0.5f) + 10;
-		int offsetCoins = (int)(Gui.mBackHeight * 0.5f);
+		int offsetYButton = (int)(Gui.mBackHeight * 0.5f);
 		
-		mButtonTraining1.SetPosition(mRect, -size - 20, -offset - offsetCoins, EAlign.Center);
-		mButtonTraining2.SetPosition(mRect, 0, -offset - offsetCoins, EAlign.Center);
-		mButtonTraining3.SetPosition(mRect, size + 20, -offset - offsetCoins, EAlign.Center);
+		mButtonTraining1.SetPosition(mRect, -size - 20, -offset - offsetYButton, EAlign.Center);
+		mButtonTraining2.SetPosition(mRect, 0, -offset - offsetYButton, EAlign.Center);
+		mButtonTraining3.SetPosition(mRect, size + 20, -offset - offsetYButton, EAlign.Center);
 		
-		mButtonAdvertisement1.SetPosition(mRect, -size - 20, offset - offsetCoins, EAlign.Center);
-		mButtonAdvertisement2.SetPosition(mRect, 0, offset - offsetCoins, EAlign.Center);
-		mButtonAdvertisement3.SetPosition(mRect, size + 20, offset - offsetCoins, EAlign.Center);
+		mButtonAdvertisement1.SetPosition(mRect, -size - 20, offset - offsetYButton, EAlign.Center);
+		mButtonAdvertisement2.SetPosition(mRect, 0, offset - offsetYButton, EAlign.Center);
+		mButtonAdvertisement3.SetPosition(mRect, size + 20, offset - offsetYButton, EAlign.Center);
 
 		mTrainingTime = new GuiText(Content.mFontMedium, TextAnchor.MiddleCenter, 200, 40, Content.mColorText, string.Empty);
 		mTrainingTime.SetPosition(mButtonTraining2, 0, 0, EAlign.Center);

@@ -30,35 +30,35 @@ public class GuiOptions : GuiWindow
 		mBackground.SetSize((int)mRect.width, (int)mRect.height);
 		
 		int offset = (int)(Content.mTextureMainMenu.mFrames[77].mRect.height * 0.5f) + 10;
-		int offsetCoins = (int)(Gui.mBackHeight * 0.5f) - 10;
+		int offsetYButton = (int)(Gui.mBackHeight * 0.5f) - 10;
 		
 		mButtonMusic = new GuiButton(Content.mTextureMainMenu, 77, 78);
-		mButtonMusic.SetPosition(mRect, -mButtonMusic.GetWidth() - 20, -offsetCoins - offset, EAlign.Center);
+		mButtonMusic.SetPosition(mRect, -mButtonMusic.GetWidth() - 20, -offsetYButton - offset, EAlign.Center);
 		mButtonMusic.AddIcon(Content.mTextureMainMenu, 119, -4, -4, EAlign.Center);
-		mButtonMusic.onClick += onClickCoins;
+		mButtonMusic.onClick += onClickMusic;
 
 		mButtonParameters = new GuiButton(Content.mTextureMainMenu, 77, 78);
-		mButtonParameters.SetPosition(mRect, 0, -offsetCoins - offset, EAlign.Center);
+		mButtonParameters.SetPosition(mRect, 0, -offsetYButton - offset, EAlign.Center);
 		mButtonParameters.AddIcon(Content.mTextureMainMenu, 120, 0, -4, EAlign.Center);
 		mButtonParameters.onClick += onClickParameters;
 		
 		mButtonCredits = new GuiButton(Content.mTextureMainMenu, 77, 78);
-		mButtonCredits.SetPosition(mRect, mButtonCredits.GetWidth() + 20, -offsetCoins - offset, EAlign.Center);
+		mButtonCredits.SetPosition(mRect, mButtonCredits.GetWidth() + 20, -offsetYButton - offset, EAlign.Center);
 		mButtonCredits.AddIcon(Content.mTextureMainMenu, 121, 0, -4, EAlign.Center);
 		mButtonCredits.onClick += onClickCredits;
 
 		mButtonAchievements = new GuiButton(Content.mTextureMainMenu, 77, 78);
-		mButtonAchievements.SetPosition(mRect, -mButtonAchievements.GetWidth() - 20, -offsetCoins + offset, EAlign.Center);
+		mButtonAchievements.SetPosition(mRect, -mButtonAchievements.GetWidth() - 20, -offsetYButton + offset, EAlign.Center);
 		mButtonAchievements.AddIcon(Content.mTextureMainMenu, 122, 0, -4, EAlign.Center);
 		mButtonAchievements.onClick += onClickAchievements;
 		
 		mButtonHighscore = new GuiButton(Content.mTextureMainMenu, 77, 78);
-		mButtonHighscore.SetPosition(mRect, 0, -offsetCoins + offset, EAlign.Center);
+		mButtonHighscore.SetPosition(mRect, 0, -offsetYButton + offset, EAlign.Center);
 		mButtonHighscore.AddIcon(Content.mTextureMainMenu, 123, 0, -4, EAlign.Center);
 		mButtonHighscore.onClick += onClickHighscore;
 		
 		mButtonAdvertisement = new GuiButton(Content.mTextureMainMenu, 77, 78);
-		mButtonAdvertisement.SetPosition(mRect, mButtonAdvertisement.GetWidth() + 20, -offsetCoins + offset, EAlign.Center);
+		mButtonAdvertisement.SetPosition(mRect, mButtonAdvertisement.GetWidth() + 20, -offsetYButton + offset, EAlign.Center);
 		mButtonAdvertisement.AddIcon(Content.mTextureMainMenu, 124, 0, -4, EAlign.Center);
 		mButtonAdvertisement.onClick += onClickAdvertisement;
 		
@@ -197,7 +197,7 @@ public class GuiOptions : GuiWindow
 	// EVENTS
 	//////////////////////////////////////////////////
 	
-	private void onClickCoins(GuiButton button, object tag)
+	private void onClickMusic(GuiButton button, object tag)
 	{
 		mState = EGuiOptionsState.Music;
 	}

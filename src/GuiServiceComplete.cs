@@ -186,7 +186,7 @@ public class GuiServiceComplete : GuiWindow
             }
         }
 
-        Matrix4x4 stash = GUI.matrix;
+        Matrix4x4 matrix = GUI.matrix;
 
         switch (mWindowState)
         {
@@ -230,7 +230,7 @@ public class GuiServiceComplete : GuiWindow
         }
 
         GUI.EndGroup();
-        GUI.matrix = stash;
+        GUI.matrix = matrix;
     }
 
     // Input

@@ -29,7 +29,7 @@ public class GuiTask : GuiListItem
 		mPopup.SetColor(mTask.mNew ? Content.mColorNew : Color.white);
 		
 		mInfo = new GuiText(Content.mFontMedium, TextAnchor.MiddleCenter, 600, 80, Content.mColorText, string.Empty);
-		mInfo.SetPosition(mRect, 0, mTask.mData.mType == ETask.Repaired ? -10 : 0, EAlign.Center);
+		mInfo.SetPosition(mRect, 0, mTask.mData.mType == ETask.Cyclic ? -10 : 0, EAlign.Center);
 		mInfo.SetText(mTask.mData.mType == ETask.Career ? Localization.Get(mTask.mData.mTranslate) : Localization.Get(mTask.mData.mTranslate, mTask.mCount));
 		
 		mIcon = new GuiImage(Content.mTextureMainMenu, 69);
@@ -48,7 +48,7 @@ public class GuiTask : GuiListItem
 	
 	public void UpdateData()
 	{
-		if (mTask.mData.mType == ETask.Repaired)
+		if (mTask.mData.mType == ETask.Cyclic)
 		{
 			mExecutedPercent.SetPercent(mTask.mPercent);
 			mExecutedCount.SetText(mTask.GetStatistics());
@@ -63,7 +63,7 @@ public class GuiTask : GuiListItem
 		mIcon.Render();
 		mCoins.Render();
 		
-		if (mTask.mData.mType == ETask.Repaired)
+		if (mTask.mData.mType == ETask.Cyclic)
 		{
 			mExecutedPercent.Render();
 			mExecutedCount.Render();

@@ -58,7 +58,7 @@ public class GuiTaskComplete : GuiWindow
 	{
 		Input(GuiInput.mPosition);
 		
-		Matrix4x4 temp = GUI.matrix;
+		Matrix4x4 matrix = GUI.matrix;
 		
 		switch (mWindowState)
 		{
@@ -80,7 +80,7 @@ public class GuiTaskComplete : GuiWindow
 		mButtonOk.Render();
 		GUI.EndGroup();
 		
-		GUI.matrix = temp;
+		GUI.matrix = matrix;
 	}
 	
 	public override void Input(Vector2 input)

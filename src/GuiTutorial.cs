@@ -502,7 +502,7 @@ public class GuiTutorial : GuiWindow
 			case 34 :
 				HideSilent();
 				mContinue = "Parts";
-				ShowWorkshop(Gui.mWorkshop.mButtonWarehouse);
+				ShowArrowWorkshop(Gui.mWorkshop.mButtonWarehouse);
 				Gui.mButtonWorkshop.mInput = false;
 				Gui.mWorkshop.mButtonWarehouse.mInput = true;
 				Gui.mWorkshop.mWarehouse.SetInput(false);
@@ -511,7 +511,7 @@ public class GuiTutorial : GuiWindow
 			case 35 :
 				HideSilent();
 				mContinue = "PartsWheel";
-				ShowWorkshop(Gui.mWorkshop.mWarehouse.mButtonWheel);
+				ShowArrowWorkshop(Gui.mWorkshop.mWarehouse.mButtonWheel);
 				Gui.mWorkshop.mWarehouse.mButtonWheel.mInput = true;
 				Gui.mWorkshop.mWarehouse.mWheelParts.SetInput(false);
 				break;
@@ -864,7 +864,7 @@ public class GuiTutorial : GuiWindow
 		ShowArrowRight((int)window.mRect.x + item.GetX() + 10, (int)window.mRect.y + item.GetCenterY() - 6);
 	}
 
-	public void ShowWorkshop(GuiItem item)
+	public void ShowArrowWorkshop(GuiItem item)
 	{
 		ShowArrowDown(item.GetCenterX(), Gui.mMainHeight + item.GetY());
 	}

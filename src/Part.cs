@@ -158,11 +158,11 @@ public class Part {
     public static void Save() {
         Data.Prepare();
         Data.AddGroup("Parts");
-        foreach(Part e in mParts) {
-            if(e.mDeliveryTime > 0)
-                Data.AddData(e.mCode, e.mCount, e.mDeliveryCount, e.mDeliveryTime);
+        foreach(Part part in mParts) {
+            if(part.mDeliveryTime > 0)
+                Data.AddData(part.mCode, part.mCount, part.mDeliveryCount, part.mDeliveryTime);
             else
-                Data.AddData(e.mCode, e.mCount);
+                Data.AddData(part.mCode, part.mCount);
         }
         Data.Save("Parts.dat");
 	}

@@ -61,13 +61,13 @@ public class Service
         mSetDetachedFirst.Clear();
         if (mData.mService == '0')
         {
-            int num2;
+            int group;
             do
             {
-                num2 = Random.Range(0, 3);
-            }while (num2 == mFixGroup);
-                mFixGroup = num2;
-            switch (num2)
+                group = Random.Range(0, 3);
+            }while (group == mFixGroup);
+                mFixGroup = group;
+            switch (group)
             {
             case 0:
                 SetServiceAny(mChassis);
@@ -90,18 +90,18 @@ public class Service
                     mSetServices.Add(unit);
                 }
             }
-            foreach (ServiceUnit unit2 in mEngine)
+            foreach (ServiceUnit unit in mEngine)
             {
-                if (unit2.mData.mService.IndexOf(mData.mService) != -1)
+                if (unit.mData.mService.IndexOf(mData.mService) != -1)
                 {
-                    mSetServices.Add(unit2);
+                    mSetServices.Add(unit);
                 }
             }
-            foreach (ServiceUnit unit3 in mWheel)
+            foreach (ServiceUnit unit in mWheel)
             {
-                if (unit3.mData.mService.IndexOf(mData.mService) != -1)
+                if (unit.mData.mService.IndexOf(mData.mService) != -1)
                 {
-                    mSetServices.Add(unit3);
+                    mSetServices.Add(unit);
                 }
             }
             if (mData.mAll)
@@ -144,21 +144,21 @@ public class Service
     private void SetUnits()
     {
         CarData data = CarData.Get(mCar);
-        foreach (UnitData data2 in data.mUnits)
+        foreach (UnitData unitData in data.mUnits)
         {
-            switch (data2.mName[0])
+            switch (unitData.mName[0])
             {
             case 'P':
-                mChassis.Add(new ServiceUnit(data2));
+                mChassis.Add(new ServiceUnit(unitData));
                 break;
             case 'S':
-                mEngine.Add(new ServiceUnit(data2));
+                mEngine.Add(new ServiceUnit(unitData));
                 break;
             case 'K':
-                mWheel.Add(new ServiceUnit(data2));
+                mWheel.Add(new ServiceUnit(unitData));
                 break;
             default:
-                Debug.Log("Unknown UnitData: " + data2.mName);
+                Debug.Log("Unknown UnitData: " + unitData.mName);
                 break;
             }
         }
@@ -166,8 +166,8 @@ public class Service
 
     private void SetData()
     {
-        float num = (Player.mLevel + (Player.mWorkshopLevel * 2)) / 5;
-        mCash += (int)(100f * ((num < 1f) ? 1f : num));
+        float levelFactor = (Player.mLevel + (Player.mWorkshopLevel * 2)) / 5;
+        mCash += (int)(100f * ((levelFactor < 1f) ? 1f : levelFactor));
         mWorkshopPoints = 1 + mFast;
         mTime += mSetDetachedFirst.Count * 15;
         switch (mFast)
@@ -194,11 +194,11 @@ public class Service
                 mGroupsCount++;
             }
         }
-        for (int num3 = 0; num3 < 3; num3++)
+        for (int i = 0; i < 3; i++)
         {
-            if ((mUnitsRed[num3] != 0) || (mUnitsYellow[num3] != 0))
+            if ((mUnitsRed[i] != 0) || (mUnitsYellow[i] != 0))
             {
-                mGroups[index++] = num3;
+                mGroups[index++] = i;
             }
         }
     }
@@ -219,22 +219,22 @@ public class Service
             break;
 
         case 'E':
-            foreach (ServiceUnit unit2 in mEngine)
+            foreach (ServiceUnit unit in mEngine)
             {
-                if (unit2.mData.mCode == code)
+                if (unit.mData.mCode == code)
                 {
-                    SetStatus(unit2, status);
+                    SetStatus(unit, status);
                     return;
                 }
             }
             break;
 
         case 'W':
-            foreach (ServiceUnit unit3 in mWheel)
+            foreach (ServiceUnit unit in mWheel)
             {
-                if (unit3.mData.mCode == code)
+                if (unit.mData.mCode == code)
                 {
-                    SetStatus(unit3, status);
+                    SetStatus(unit, status);
                     return;
                 }
             }
@@ -262,13 +262,13 @@ public class Service
 
     private void SetServiceAny(List<ServiceUnit> units)
     {
-        int num;
+        int count;
         do
         {
-            num = Random.Range(2, 7);
+            count = Random.Range(2, 7);
         }
-        while (num == mFixCount);
-        mFixCount = num;
+        while (count == mFixCount);
+        mFixCount = count;
         mSetServices.Clear();
         foreach (ServiceUnit unit in units)
         {
@@ -277,24 +277,24 @@ public class Service
                 mSetServices.Add(unit);
             }
         }
-        while ((num > 0) && (mSetServices.Count > 0))
+        while ((count > 0) && (mSetServices.Count > 0))
         {
-            ServiceUnit unit2 = mSetServices[Random.Range(0, mSetServices.Count)];
-            mSetServices.Remove(unit2);
-            SetService(unit2);
-            num--;
+            ServiceUnit unit = mSetServices[Random.Range(0, mSetServices.Count)];
+            mSetServices.Remove(unit);
+            SetService(unit);
+            count--;
         }
     }
 
     private void SetService(List<ServiceUnit> units)
     {
-        int num = Random.Range(4, 10);
-        while ((num > 0) && (units.Count > 0))
+        int count = Random.Range(4, 10);
+        while ((count > 0) && (units.Count > 0))
         {
             ServiceUnit unit = units[Random.Range(0, units.Count)];
             units.Remove(unit);
             SetService(unit);
-            num--;
+            count--;
         }
     }
 
@@ -401,15 +401,15 @@ public class Service
             mSetCars[3] = -1;
         }
         int index = 0;
-        int num3 = mSetCars[0];
+        int minCount = mSetCars[0];
         for (int j = 1; j < 4; j++)
         {
             if (mSetCars[j] != -1)
             {
-                if (mSetCars[j] < num3)
+                if (mSetCars[j] < minCount)
                 {
                     index = j;
-                    num3 = mSetCars[j];
+                    minCount = mSetCars[j];
                 }
             }
         }
@@ -458,13 +458,13 @@ public class Service
         {
             Data.AddData("Unit", unit.mData.mCode, unit.mStatus);
         }
-        foreach (ServiceUnit unit2 in mEngine)
+        foreach (ServiceUnit unit in mEngine)
         {
-            Data.AddData("Unit", unit2.mData.mCode, unit2.mStatus);
+            Data.AddData("Unit", unit.mData.mCode, unit.mStatus);
         }
-        foreach (ServiceUnit unit3 in mWheel)
+        foreach (ServiceUnit unit in mWheel)
         {
-            Data.AddData("Unit", unit3.mData.mCode, unit3.mStatus);
+            Data.AddData("Unit", unit.mData.mCode, unit.mStatus);
         }
     }
 
@@ -676,14 +676,14 @@ public class Service
 
     public static void Check(string name, List<ServiceUnit> list, int level)
     {
-        int num = 0;
+        int count = 0;
         foreach (ServiceUnit unit in list)
         {
             if (unit.mData.mPart.mLevel <= level)
             {
-                num++;
+                count++;
             }
         }
-        Debug.Log(name + num);
+        Debug.Log(name + count);
     }
 }

@@ -88,11 +88,11 @@ public class ServiceData
         {
             mList.Add(item);
         }
-        foreach (ServiceData data2 in mDefinite)
+        foreach (ServiceData data in mDefinite)
         {
-            if (data2.mLevel[(int)car] <= Player.mLevel)
+            if (data.mLevel[(int)car] <= Player.mLevel)
             {
-                mList.Add(data2);
+                mList.Add(data);
             }
         }
         foreach (Service service in Service.mAvailable)
@@ -111,11 +111,11 @@ public class ServiceData
                 return data;
             }
         }
-        foreach (ServiceData data2 in mDefinite)
+        foreach (ServiceData data in mDefinite)
         {
-            if (data2.mCode == code)
+            if (data.mCode == code)
             {
-                return data2;
+                return data;
             }
         }
         return null;

@@ -72,9 +72,9 @@ public class Toolbox : MonoBehaviour
 			Debug.Log ("Toolbox pivot not found");
 	}
 	
-	private void SetDrawer (Transform obj, int index)
+	private void SetDrawer (Transform drawer, int index)
 	{
-		foreach ( Transform t in obj.transform ) {
+		foreach ( Transform t in drawer.transform ) {
 			if (t.name == "Kolizja")
 				DrawersCollider [index] = t;
 			

@@ -403,10 +403,10 @@ public class Unit : MonoBehaviour
 		renderer.material.mainTexture = mtl.mainTexture;
 		
 		if (mSubUnit != null) {
-			Material mtl_ = mSubUnit.mObject.renderer.material;
+			Material subUnitMtl = mSubUnit.mObject.renderer.material;
 			mSubUnit.mObject.renderer.material = Content.mMaterialCarUnitDetaching;
 			mSubUnit.mObject.renderer.material.color = mtl.color;
-			mSubUnit.mObject.renderer.material.mainTexture = mtl_.mainTexture;
+			mSubUnit.mObject.renderer.material.mainTexture = subUnitMtl.mainTexture;
 		}
 	}
 	
@@ -453,12 +453,12 @@ public class Unit : MonoBehaviour
 			}
 		}
 		
-		Unit f = null;
+		Unit first = null;
 		
 		foreach ( Unit u in mParents ) {
-			f = u.GetFirstAttached ();
-			if (f != null) {
-				return f;
+			first = u.GetFirstAttached ();
+			if (first != null) {
+				return first;
 			}
 		}
 		
@@ -487,12 +487,12 @@ public class Unit : MonoBehaviour
 			}
 		}
 		
-		Unit f = null;
+		Unit first = null;
 		
 		foreach ( Unit u in mChilds ) {
-			f = u.GetFirstDetached ();
-			if (f != null) {
-				return f;
+			first = u.GetFirstDetached ();
+			if (first != null) {
+				return first;
 			}
 		}
 		
