@@ -4,7 +4,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Job 4 played through the game: the service's minigames and part paths on a TownCar in service
+// The service's minigames and part paths played through the game on a TownCar in service
 public class MinigameTests
 {
 	// Screen points (800x480): the unit panel (left), the car panel (right), popups

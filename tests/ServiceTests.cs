@@ -38,7 +38,7 @@ public class ServiceTests
 		return Regex.Match(screen, "label \"([^\"]*)\" " + x + "," + y + " ").Groups[1].Value;
 	}
 
-	static object Unit(Session game, string name)
+	static object UnitOf(Session game, string name)
 	{
 		foreach (object unit in (IList)game.Get("Player", "mCar.mUnits"))
 		{
@@ -170,7 +170,7 @@ public class ServiceTests
 		object service = game.Get("Player", "mCar.mService");
 		game.Taps(On(game, "K1_Kolo"), Ok, On(game, "K1_Kolo"), On(game, "K1_Kolo"), Diagnose, "wait 2", Detach, "wait 2", CarBack);
 		game.Taps(On(game, "S_Akumulator"), On(game, "S_Akumulator"), Diagnose, "wait 2");
-		object wheel = Unit(game, "K1_Kolo"), battery = Unit(game, "S_Akumulator");
+		object wheel = UnitOf(game, "K1_Kolo"), battery = UnitOf(game, "S_Akumulator");
 		Assert.False((bool)Session.Of(wheel, "mAttached"));
 		game.Play("quit");
 
@@ -181,7 +181,7 @@ public class ServiceTests
 		object loaded = Session.Of(car, "mService");
 		foreach (string field in new[] { "mCar", "mClient", "mCash", "mPlayerPoints", "mUnitsRedCount", "mUnitsYellowCount" })
 			Assert.Equal(Session.Of(service, field).ToString(), Session.Of(loaded, field).ToString());
-		foreach (object[] unit in new[] { new[] { wheel, Unit(again, "K1_Kolo") }, new[] { battery, Unit(again, "S_Akumulator") } })
+		foreach (object[] unit in new[] { new[] { wheel, UnitOf(again, "K1_Kolo") }, new[] { battery, UnitOf(again, "S_Akumulator") } })
 		{
 			foreach (string field in new[] { "mAttached", "mStatus", "mStatusType", "mStatusBaseType" })
 				Assert.Equal(Session.Of(unit[0], field).ToString(), Session.Of(unit[1], field).ToString());

@@ -4,7 +4,7 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
-// Jobs 5-9 and 11 played through the game: workshop, tasks, levels and achievements, statistics, options, languages
+// The workshop, tasks, levels and achievements, statistics, options and languages played through the game
 public class WorkshopTests
 {
 	// Screen points (800x480): main menu, workshop/options pages (3x2 tiles), popups
