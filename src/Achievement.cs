@@ -165,22 +165,6 @@ public class Achievement
     static Achievement()
     {
         mList = new List<Achievement>();
-        mTasks = null;
-        mServices = null;
-        mServicesFast = null;
-        mServicesCarTown = null;
-        mServicesCarVan = null;
-        mServicesCarFamily = null;
-        mServicesCarSport = null;
-        mCash = null;
-        mCoins = null;
-        mPlayerPoints = null;
-        mWorkshopPoints = null;
-        mRepaired = null;
-        mReplaced = null;
-        mVulcanized = null;
-        mDiagnosed = null;
-        mPlayingTime = null;
     }
 
     public static void Init()

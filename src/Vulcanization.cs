@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Vulcanization : MonoBehaviour
@@ -26,8 +25,6 @@ public class Vulcanization : MonoBehaviour
 
 	Transform PivotUp, PivotSide, WheelUp, WheelSide, Tire;
 	Unit mUnit;
-
-	static Dictionary<string, int> ds;
 
 	void Awake()
 	{
