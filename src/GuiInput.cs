@@ -56,11 +56,11 @@ public class GuiInput
 			mZoom = true;
 			mZoomOffset = -(prevTouchDeltaMag - touchDeltaMag) * .01f;
 		}
-		else if (Input.GetAxis("ScrollWheel") != 0)
+		else if (Input.GetAxis("Mouse ScrollWheel") != 0)
 		{
 			Clear();
 			mZoom = true;
-			mZoomOffset = Input.GetAxis("ScrollWheel");
+			mZoomOffset = Input.GetAxis("Mouse ScrollWheel");
 		}
 		else
 		{

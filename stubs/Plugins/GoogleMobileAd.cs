@@ -3,7 +3,6 @@ using UnityEngine;
 
 public enum GADBannerSize
 {
-	BANNER,
 	SMART_BANNER
 }
 

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
-	public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, KeyDown, KeyUp, ScrollWheel, Repaint, Layout }
+	public enum EventType { MouseDown, MouseUp, MouseDrag, ScrollWheel, Repaint }
 
 	public class Event
 	{
@@ -25,7 +25,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static int touchCount { get { return 0; } }
 		public static Touch GetTouch(int index) { return new Touch(); }
-		public static float GetAxis(string name) { return name == "ScrollWheel" ? Host.mScroll : 0f; }
+		public static float GetAxis(string name) { return name == "Mouse ScrollWheel" ? Host.mScroll : 0f; }
 	}
 
 	public class GUIContent

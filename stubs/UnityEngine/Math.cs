@@ -11,7 +11,6 @@ namespace UnityEngine
 		public static float Abs(float v) { return Math.Abs(v); }
 		public static float Sign(float v) { return v >= 0f ? 1f : -1f; }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
 		public static int CeilToInt(float v) { return (int)Math.Ceiling(v); }
 		public static int FloorToInt(float v) { return (int)Math.Floor(v); }
@@ -80,8 +79,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-10f; }
-		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 	}
 
 	public struct Quaternion

@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		string mName;
 		public virtual string name { get { return mName; } set { mName = value; } }
-		public override string ToString() { return name; }
 		public static void DontDestroyOnLoad(Object o) { }
 	}
 
@@ -351,7 +350,7 @@ namespace UnityEngine
 		public static void SetQualityLevel(int index) { }
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
+	public enum RuntimePlatform { IPhonePlayer, Android }
 
 	public enum SystemLanguage { Chinese, English, French, German, Polish, Russian, Spanish }
 
