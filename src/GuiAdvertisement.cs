@@ -11,7 +11,7 @@ public class GuiAdvertisement : GuiWindow
 		SetPosition( 0, 0, (int)window.mRect.width, (int)window.mRect.height );
 
 		mBackground = new GuiImage( Content.mTextureMainMenu, 17, 0f, 0f );
-		mBackground.SetSize( Gui.mWidth, Gui.mHeight - 54 );
+		mBackground.SetSize( Gui.mWidth, Gui.mHeight - Gui.mMainHeight );
 
 		mButton = new GuiButton( Content.mTextureMainMenu, 31, 56 );
 		mButton.SetPosition( mRect, -100, 0, EAlign.Center );

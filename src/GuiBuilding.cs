@@ -16,9 +16,9 @@ public class GuiBuilding : GuiWindow
 	{
 		SetPosition( 0, 0, (int)window.mRect.width, (int)window.mRect.height );
 		
-		mButtonBuilding1 = Career.CreateButton( Career.mList[ 4 ] );
-		mButtonBuilding2 = Career.CreateButton( Career.mList[ 5 ] );
-		mButtonBuilding3 = Career.CreateButton( Career.mList[ 6 ] );
+		mButtonBuilding1 = Career.CreateButton( Career.mList[ (int)ECareer.Building1 ] );
+		mButtonBuilding2 = Career.CreateButton( Career.mList[ (int)ECareer.Building2 ] );
+		mButtonBuilding3 = Career.CreateButton( Career.mList[ (int)ECareer.Building3 ] );
 		
 		int width = mButtonBuilding1.GetWidth();
 		int y = -(int)(Gui.mBackHeight * 0.5f);

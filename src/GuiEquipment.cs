@@ -14,13 +14,13 @@ public class GuiEquipment : GuiWindow
 	{
 		SetPosition( 0, 0, ( int )window.mRect.width, ( int )window.mRect.height );
 
-		mButtonToolbox1 = Career.CreateButton( Career.mList[ 7 ] );
-		mButtonToolbox2 = Career.CreateButton( Career.mList[ 8 ] );
-		mButtonToolbox3 = Career.CreateButton( Career.mList[ 9 ] );
+		mButtonToolbox1 = Career.CreateButton( Career.mList[ (int)ECareer.Toolbox1 ] );
+		mButtonToolbox2 = Career.CreateButton( Career.mList[ (int)ECareer.Toolbox2 ] );
+		mButtonToolbox3 = Career.CreateButton( Career.mList[ (int)ECareer.Toolbox3 ] );
 
-		mButtonVulcanization1 = Career.CreateButton( Career.mList[ 10 ] );
-		mButtonVulcanization2 = Career.CreateButton( Career.mList[ 11 ] );
-		mButtonVulcanization3 = Career.CreateButton( Career.mList[ 12 ] );
+		mButtonVulcanization1 = Career.CreateButton( Career.mList[ (int)ECareer.Vulcanization1 ] );
+		mButtonVulcanization2 = Career.CreateButton( Career.mList[ (int)ECareer.Vulcanization2 ] );
+		mButtonVulcanization3 = Career.CreateButton( Career.mList[ (int)ECareer.Vulcanization3 ] );
 
 		int w = mButtonToolbox1.GetWidth();
 		int h = ( int )( mButtonToolbox1.GetHeight() * 0.5F ) + 10;

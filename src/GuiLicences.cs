@@ -11,10 +11,10 @@ public class GuiLicences : GuiWindow
 	{
 		SetPosition( 0, 0, ( int )window.mRect.width, ( int )window.mRect.height );
 
-		mButtonLicence1 = Career.CreateButton( Career.mList[ 0 ] );
-		mButtonLicence2 = Career.CreateButton( Career.mList[ 1 ] );
-		mButtonLicence3 = Career.CreateButton( Career.mList[ 2 ] );
-		mButtonLicence4 = Career.CreateButton( Career.mList[ 3 ] );
+		mButtonLicence1 = Career.CreateButton( Career.mList[ (int)ECareer.Licence1 ] );
+		mButtonLicence2 = Career.CreateButton( Career.mList[ (int)ECareer.Licence2 ] );
+		mButtonLicence3 = Career.CreateButton( Career.mList[ (int)ECareer.Licence3 ] );
+		mButtonLicence4 = Career.CreateButton( Career.mList[ (int)ECareer.Licence4 ] );
 
 		int w = ( int )( mButtonLicence1.GetWidth() * 0.5F ) + 10;
 		int h = ( int )( mButtonLicence1.GetHeight() * 0.5F ) + 10;

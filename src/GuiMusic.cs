@@ -16,7 +16,7 @@ public class GuiMusic : GuiWindow
 		SetPosition( 0, 0, ( int )window.mRect.width, ( int )window.mRect.height );
 
 		mBackground = new GuiImage( Content.mTextureMainMenu, 17, 0, 0 );
-		mBackground.SetSize( Gui.mWidth, Gui.mHeight - 54 );
+		mBackground.SetSize( Gui.mWidth, Gui.mHeight - Gui.mMainHeight );
 
 		mMusicText = new GuiText( Content.mFontMedium, TextAnchor.LowerCenter, 300, 30, Content.mColorText, Localization.Get( ETranslate.Music ) );
 		mMusicText.SetPosition( mRect, 0, -90, EAlign.Center );

@@ -52,7 +52,7 @@ public class GuiOrder : GuiListItem
 		float offset = mCarIcon.GetRight() + 6;
 		for (int i = 0; i < mService.mGroupsCount; i++)
 		{
-			mServices[i] = new GuiImage(Content.mTextureMainMenu, Service.mIcons[(int)mService.mGroups[i]], offset, mCarIcon.GetY() + 4, Color.white);
+			mServices[i] = new GuiImage(Content.mTextureMainMenu, Service.mIcons[mService.mGroups[i]], offset, mCarIcon.GetY() + 4, Color.white);
 			offset += mServices[i].GetWidth() + 6;
 
 			mServicesCount[i] = new GuiText(Content.mFontMedium, TextAnchor.MiddleLeft, 60, 30, Content.mColorText, mService.GetUnitsToFix(mService.mGroups[i]).ToString());

@@ -22,7 +22,7 @@ public class GuiParameters : GuiWindow
 		SetPosition(0, 0, (int)window.mRect.width, (int)window.mRect.height);
 
 		mBackground = new GuiImage(Content.mTextureMainMenu, 17, 0.0f, 0.0f);
-		mBackground.SetSize(Gui.mWidth, Gui.mHeight - 54);
+		mBackground.SetSize(Gui.mWidth, Gui.mHeight - Gui.mMainHeight);
 
 		mQualityText = new GuiText(Content.mFontMedium, TextAnchor.LowerCenter, 300, 30, Content.mColorText, Localization.Get(ETranslate.GraphicsQuality));
 		mQualityText.SetPosition(mRect, 0, -180, EAlign.Center);

@@ -14,7 +14,7 @@ public class GuiScrew : GuiWindow
 		mPopup = new GuiPopup(EPopup.Vertical, Content.mTextureMainMenu, new int[] { 88, 86, 87 }, mRect.width, mRect.height);
 		mIcon = new GuiImage(Content.mTextureMainMenu, 132);
 		mIcon.SetPosition(mRect, -4, 10, EAlign.Center);
-		mInfo = new GuiText(Content.mFontMedium, TextAnchor.MiddleCenter, (int)98, 40, Content.mColorText, string.Empty);
+		mInfo = new GuiText(Content.mFontMedium, TextAnchor.MiddleCenter, 98, 40, Content.mColorText, string.Empty);
 		mInfo.SetPosition(mRect, -4, - (int)(mIcon.GetHeight() * 0.5f) - 20, EAlign.Center);
 	}
 

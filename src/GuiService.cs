@@ -28,7 +28,7 @@ public class GuiService : GuiWindow
 
         // Background
         mBackground = new GuiImage(Content.mTextureMainMenu, 17, 0.0f, 0.0f);
-        mBackground.SetSize(Gui.mWidth, Gui.mHeight - 54);
+        mBackground.SetSize(Gui.mWidth, Gui.mHeight - Gui.mMainHeight);
 
         // Button Back
         mButtonBack = new GuiButton(Content.mTextureMainMenu, 16, 16);

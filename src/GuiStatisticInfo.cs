@@ -27,7 +27,7 @@ public class GuiStatisticInfo : GuiWindow
 		SetPosition(0, 0, (int)window.mRect.width, (int)window.mRect.height);
 
 		mBackground = new GuiImage(Content.mTextureMainMenu, 17, 0, 0);
-		mBackground.SetSize(Gui.mWidth, Gui.mHeight - 54);
+		mBackground.SetSize(Gui.mWidth, Gui.mHeight - Gui.mMainHeight);
 
 		mTitle = new GuiText(Content.mFontBig, TextAnchor.UpperCenter, 600, 40, Content.mColorText, string.Empty);
 		mTitle.SetPosition(mRect, 0, -150, EAlign.Center);

@@ -41,7 +41,7 @@ public class Service
     private static List<ServiceUnit> mSetServices = new List<ServiceUnit>();
     private static List<int> mSetClients = new List<int>();
     private static List<UnitData> mSetDetachedFirst = new List<UnitData>();
-    private static int[] mSetCars = new int[4];
+    private static int[] mSetCars = new int[(int)ECar.MAX];
 
     public Service() { }
 
@@ -69,13 +69,13 @@ public class Service
                 mFixGroup = group;
             switch (group)
             {
-            case 0:
+            case (int)EPartGroup.Chassis:
                 SetServiceAny(mChassis);
                 break;
-            case 1:
+            case (int)EPartGroup.Engine:
                 SetServiceAny(mEngine);
                 break;
-            case 2:
+            case (int)EPartGroup.Wheel:
                 SetServiceAny(mWheel);
                 break;
             }
@@ -370,7 +370,7 @@ public class Service
 
     private int GetFast()
     {
-        switch (Random.Range(0, 0x12))
+        switch (Random.Range(0, 18))
         {
             case 6: return 1;
             case 12: return 2;
@@ -380,7 +380,7 @@ public class Service
 
     private ECar GetCar()
     {
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < (int)ECar.MAX; i++)
         {
             mSetCars[i] = 0;
         }
@@ -390,19 +390,19 @@ public class Service
         }
         if (!Career.Get(ECareer.Licence2).mBought)
         {
-            mSetCars[1] = -1;
+            mSetCars[(int)ECar.VanCar] = -1;
         }
         if (!Career.Get(ECareer.Licence3).mBought)
         {
-            mSetCars[2] = -1;
+            mSetCars[(int)ECar.FamilyCar] = -1;
         }
         if (!Career.Get(ECareer.Licence4).mBought)
         {
-            mSetCars[3] = -1;
+            mSetCars[(int)ECar.SportCar] = -1;
         }
         int index = 0;
         int minCount = mSetCars[0];
-        for (int j = 1; j < 4; j++)
+        for (int j = 1; j < (int)ECar.MAX; j++)
         {
             if (mSetCars[j] != -1)
             {

@@ -7,7 +7,7 @@ public class ServiceData
     public string mCode;
     public char mService = '0';
     public bool mAll;
-    public int[] mLevel = new int[4];
+    public int[] mLevel = new int[(int)ECar.MAX];
 
     public ServiceData(ETranslate translate, string code, char service, bool all)
     {
@@ -73,10 +73,10 @@ public class ServiceData
         {
             if (data.mService != '0')
             {
-                data.mLevel[0] = TownCar.mData.GetUnitMaxLevel(data.mService);
-                data.mLevel[1] = VanCar.mData.GetUnitMaxLevel(data.mService);
-                data.mLevel[2] = FamilyCar.mData.GetUnitMaxLevel(data.mService);
-                data.mLevel[3] = SportCar.mData.GetUnitMaxLevel(data.mService);
+                data.mLevel[(int)ECar.TownCar] = TownCar.mData.GetUnitMaxLevel(data.mService);
+                data.mLevel[(int)ECar.VanCar] = VanCar.mData.GetUnitMaxLevel(data.mService);
+                data.mLevel[(int)ECar.FamilyCar] = FamilyCar.mData.GetUnitMaxLevel(data.mService);
+                data.mLevel[(int)ECar.SportCar] = SportCar.mData.GetUnitMaxLevel(data.mService);
             }
         }
     }

@@ -35,9 +35,9 @@ public class Unit : MonoBehaviour
 	[HideInInspector]
 	public int mStatus = 0;
 	[HideInInspector]
-	public EUnitStatus mStatusType = 0;
+	public EUnitStatus mStatusType = EUnitStatus.Unknown;
 	[HideInInspector]
-	public EUnitStatus mStatusBaseType = 0;
+	public EUnitStatus mStatusBaseType = EUnitStatus.Unknown;
 	
 	[HideInInspector]
 	public int mBoughtByClient = 0;
@@ -127,7 +127,7 @@ public class Unit : MonoBehaviour
 	
 	private void Update ()
 	{
-		if (mSelected && mStatusType != 0) {
+		if (mSelected && mStatusType != EUnitStatus.Unknown) {
 			ColorSelection ();
 		}
 		
@@ -591,7 +591,7 @@ public class Unit : MonoBehaviour
 		Data.AddData ("A", mAttached);
 		Data.AddData ("B", mBoughtByClient);
 		Data.AddData ("D", mSetDetachByScrew, mDetachByScrew, mWasDetached);
-		Data.AddData ("T", mStatusType == 0 ? false : true);
+		Data.AddData ("T", mStatusType == EUnitStatus.Unknown ? false : true);
 	}
 	
 	public void LoadData (DataGroup group)
