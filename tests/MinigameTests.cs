@@ -61,14 +61,6 @@ public class MinigameTests
 		return game.Taps(Unit(screen, name));
 	}
 
-	static object UnitOf(Session game, string name)
-	{
-		foreach (object unit in (IList)Session.Of(game.Get("Player", "mCar"), "mUnits"))
-			if ((string)Session.Of(unit, "name") == name)
-				return unit;
-		return null;
-	}
-
 	static int Stock(Session game, string part)
 	{
 		foreach (object p in (IList)game.Get("Part", "mWheel"))
@@ -83,14 +75,14 @@ public class MinigameTests
 		Session game = Game("^Unit:WA4:50^Unit:WC1:10^Unit:E1:10");
 		Select(game, "K1_Kolo");
 		Assert.Contains("label \"50%\"", game.Play(Diagnose, "wait 4", "screen"));
-		Assert.Equal("Yellow", Session.Of(UnitOf(game, "K1_Kolo"), "mStatusType").ToString());
+		Assert.Equal("Yellow", Session.Of(game.UnitOf("K1_Kolo"), "mStatusType").ToString());
 
 		string coins = game.Taps(Diagnostics);
 		Assert.Contains("Partial diagnostics\\ncosts 2 Coins.", coins);
 		game.Taps(Ok);
 		Assert.Equal(198, game.Int("Player", "mCoins"));
-		Assert.Equal("Red", Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mStatusType").ToString());
-		Assert.Equal("Unknown", Session.Of(UnitOf(game, "S_Akumulator"), "mStatusType").ToString());
+		Assert.Equal("Red", Session.Of(game.UnitOf("K3_AmortyzatorT"), "mStatusType").ToString());
+		Assert.Equal("Unknown", Session.Of(game.UnitOf("S_Akumulator"), "mStatusType").ToString());
 		Assert.Equal(0, game.Int("Car", "mUnitsDiagnostics"));
 		string saved = game.Saved("Car.dat");
 		Assert.Contains("C:WC1^S:10^A:1^B:0^D:0:0:0^T:1", saved);
@@ -100,7 +92,7 @@ public class MinigameTests
 		poor.Taps(Unit(poor.Screen(), "K1_Kolo"));
 		Assert.Contains("You do not have enough Coins!", poor.Taps(Diagnostics, Ok));
 		Assert.Equal(1, poor.Int("Player", "mCoins"));
-		Assert.Equal("Unknown", Session.Of(UnitOf(poor, "K1_Kolo"), "mStatusType").ToString());
+		Assert.Equal("Unknown", Session.Of(poor.UnitOf("K1_Kolo"), "mStatusType").ToString());
 	}
 
 	static int State(Session game, string path)
@@ -127,7 +119,7 @@ public class MinigameTests
 		for (int i = 0; i < 20 && State(game, "mVulcanization.mState") == 6; i++)
 			game.Play("drag 400 240 400 470", "drag 400 240 400 470", "wait 1");
 		Assert.Equal(7, State(game, "mVulcanization.mState"));
-		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K1_Kolo"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(game.UnitOf("K1_Kolo"), "mStatus"));
 		Assert.True((bool)game.Get("Player", "mTutorialVulcanization"));
 		Assert.False((bool)game.Get("Gui", "mTutorial.mActive"));
 		Assert.Equal(1, game.Int("Statistics", "mVulcanized"));
@@ -138,7 +130,7 @@ public class MinigameTests
 		Assert.Contains("Automatic vulcanization\\ncosts 1 Coins.", game.Taps(Diagnose, "wait 3", Detach, Detached, "tap 415 169", "tap 139 326", "tap 45 306"));
 		game.Taps(Ok);
 		Assert.Equal(199, game.Int("Player", "mCoins"));
-		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K2_Kolo"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(game.UnitOf("K2_Kolo"), "mStatus"));
 		Assert.Equal(2, game.Int("Statistics", "mVulcanized"));
 		Assert.Equal(0, game.Int("Player", "mCar.mService.mUnitsYellowCount"));
 		Assert.Contains("Tutorial:1:1:1:1", game.Saved("Player.dat"));
@@ -153,7 +145,7 @@ public class MinigameTests
 		string repair = game.Taps("tap 400 240", "tap 400 240");
 		for (int i = 0; i < 40 && !repair.Contains("Fixed!"); i++)
 			repair = game.Play("drag 395 240 405 240", "wait 0.1", "screen");
-		Assert.Equal(67, (int)Session.Of(UnitOf(game, "K1_SprezynaP"), "mStatus"));
+		Assert.Equal(67, (int)Session.Of(game.UnitOf("K1_SprezynaP"), "mStatus"));
 		game.Taps(Ok);
 		Assert.True((bool)game.Get("Player", "mTutorialRepair"));
 		Assert.Equal(1, game.Int("Statistics", "mRepaired"));
@@ -164,7 +156,7 @@ public class MinigameTests
 		Assert.Contains("Automatic repair\\ncosts 1 Coins.", game.Taps(Diagnose, "wait 3", Detach, Detached, "tap 415 169", "tap 139 326", "tap 45 346"));
 		game.Taps(Ok);
 		Assert.Equal(199, game.Int("Player", "mCoins"));
-		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K2_SprezynaP"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(game.UnitOf("K2_SprezynaP"), "mStatus"));
 		Assert.Equal(2, game.Int("Statistics", "mRepaired"));
 		Assert.Equal(0, game.Int("Player", "mCar.mService.mUnitsYellowCount"));
 		Assert.Equal("Group", game.Get("Car", "mPlace").ToString());
@@ -189,7 +181,7 @@ public class MinigameTests
 		screw = game.Taps(Tap(toolbox, "Szuflada_2/KluczNasadowy_17"));
 		Assert.Contains("turning the key clockwise", screw);
 		game.Taps("tap 400 240");
-		Spin(game, "ToolScrew/KluczNasadowy", 400, 240, false, () => !(bool)Session.Of(UnitOf(game, "K1_Kolo"), "mAttached"));
+		Spin(game, "ToolScrew/KluczNasadowy", 400, 240, false, () => !(bool)Session.Of(game.UnitOf("K1_Kolo"), "mAttached"));
 		Assert.True((bool)game.Get("Player", "mTutorialToolbox"));
 		Assert.False((bool)game.Get("Gui", "mTutorial.mActive"));
 		Assert.Equal("Group", game.Get("Car", "mPlace").ToString());
@@ -207,11 +199,11 @@ public class MinigameTests
 		Assert.Contains("Dismantle\\nthis part first!", game.Taps(Detach));
 		Assert.Equal("K1_Kolo", Session.Of(game.Get("Gui", "mCar.mUnit.mItemFirst.mUnit"), "name"));
 		game.Taps(FirstOk);
-		Assert.False((bool)Session.Of(UnitOf(game, "K1_Kolo"), "mAttached"));
-		Assert.True((bool)Session.Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
+		Assert.False((bool)Session.Of(game.UnitOf("K1_Kolo"), "mAttached"));
+		Assert.True((bool)Session.Of(game.UnitOf("K1_Lacznik"), "mAttached"));
 		Select(game, "K1_Lacznik");
 		game.Taps(Detach);
-		Assert.False((bool)Session.Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
+		Assert.False((bool)Session.Of(game.UnitOf("K1_Lacznik"), "mAttached"));
 		Assert.Equal(2, game.Int("Car", "mUnitsDetached"));
 	}
 
@@ -227,25 +219,25 @@ public class MinigameTests
 			game.Taps(Detach);
 		}
 		game.Taps(Detached, Item1, Replace);
-		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K1_Kolo"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(game.UnitOf("K1_Kolo"), "mStatus"));
 		Assert.Equal(1, Stock(game, "K_Kolo"));
 		Assert.Equal(1, game.Int("Statistics", "mReplaced"));
 
 		Assert.Contains("Customer will pay for this part.", game.Taps(Item2, Replace));
 		game.Taps(ClientBuy);
-		Assert.Equal(1, (int)Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mBoughtByClient"));
+		Assert.Equal(1, (int)Session.Of(game.UnitOf("K3_AmortyzatorT"), "mBoughtByClient"));
 		Assert.Equal(5000, game.Int("Player", "mCash"));
 		Assert.Contains("Customer will pay for this part.", game.Taps(Replace));
 		game.Taps("tap 591 330");
-		Assert.Equal(10, (int)Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mStatus"));
+		Assert.Equal(10, (int)Session.Of(game.UnitOf("K3_AmortyzatorT"), "mStatus"));
 		game.Play("wait 30");
 		game.Taps(Replace);
-		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K3_AmortyzatorT"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(game.UnitOf("K3_AmortyzatorT"), "mStatus"));
 		Assert.Equal(0, Stock(game, "K_AmortyzatorT"));
 
 		game.Taps(Item3, Replace, ClientFaster, Ok);
 		Assert.Equal(197, game.Int("Player", "mCoins"));
-		Assert.Equal(100, (int)Session.Of(UnitOf(game, "K4_AmortyzatorT"), "mStatus"));
+		Assert.Equal(100, (int)Session.Of(game.UnitOf("K4_AmortyzatorT"), "mStatus"));
 		Assert.Equal(0, Stock(game, "K_AmortyzatorT"));
 		Assert.Equal(0, game.Int("Player", "mCar.mService.mUnitsRedCount"));
 		Assert.Equal(3, game.Int("Statistics", "mReplaced"));
@@ -265,7 +257,7 @@ public class MinigameTests
 		Assert.Contains("Install\\nthis part first!", game.Taps(Attach));
 		Assert.Equal("K1_Lacznik", Session.Of(game.Get("Gui", "mCar.mDetached.mItemFirst.mUnit"), "name"));
 		game.Taps(FirstOk);
-		Assert.True((bool)Session.Of(UnitOf(game, "K1_Lacznik"), "mAttached"));
+		Assert.True((bool)Session.Of(game.UnitOf("K1_Lacznik"), "mAttached"));
 		Assert.Equal(1, game.Int("Car", "mUnitsDetached"));
 		string complete = game.Taps(Item1, Attach, "wait 3");
 		Assert.Contains("label \"Congratulations!\"", complete);
@@ -285,7 +277,7 @@ public class MinigameTests
 	{
 		Session game = Game("^Unit:WA4:50");
 		object camera = Session.Of(game.Type("UnityEngine.Camera").GetProperty("main").GetValue(null), "transform");
-		object wheel = Session.Of(UnitOf(game, "K1_Kolo"), "transform");
+		object wheel = Session.Of(game.UnitOf("K1_Kolo"), "transform");
 		Func<object, object, float> distance = (a, b) => (float)game.Type("UnityEngine.Vector3").GetMethod("Distance").Invoke(null, new[] { Session.Of(a, "position"), Session.Of(b, "position") });
 		float start = distance(camera, wheel);
 		Select(game, "K1_Kolo");

@@ -38,16 +38,6 @@ public class ServiceTests
 		return Regex.Match(screen, "label \"([^\"]*)\" " + x + "," + y + " ").Groups[1].Value;
 	}
 
-	static object UnitOf(Session game, string name)
-	{
-		foreach (object unit in (IList)game.Get("Player", "mCar.mUnits"))
-		{
-			if (Session.Of(unit, "name").ToString() == name)
-				return unit;
-		}
-		return null;
-	}
-
 	[Fact]
 	public void OrdersArriveExpireAreProlongedForCoinsAndTakingOneBringsItsCar()
 	{
@@ -170,7 +160,7 @@ public class ServiceTests
 		object service = game.Get("Player", "mCar.mService");
 		game.Taps(On(game, "K1_Kolo"), Ok, On(game, "K1_Kolo"), On(game, "K1_Kolo"), Diagnose, "wait 2", Detach, "wait 2", CarBack);
 		game.Taps(On(game, "S_Akumulator"), On(game, "S_Akumulator"), Diagnose, "wait 2");
-		object wheel = UnitOf(game, "K1_Kolo"), battery = UnitOf(game, "S_Akumulator");
+		object wheel = game.UnitOf("K1_Kolo"), battery = game.UnitOf("S_Akumulator");
 		Assert.False((bool)Session.Of(wheel, "mAttached"));
 		game.Play("quit");
 
@@ -181,7 +171,7 @@ public class ServiceTests
 		object loaded = Session.Of(car, "mService");
 		foreach (string field in new[] { "mCar", "mClient", "mCash", "mPlayerPoints", "mUnitsRedCount", "mUnitsYellowCount" })
 			Assert.Equal(Session.Of(service, field).ToString(), Session.Of(loaded, field).ToString());
-		foreach (object[] unit in new[] { new[] { wheel, UnitOf(again, "K1_Kolo") }, new[] { battery, UnitOf(again, "S_Akumulator") } })
+		foreach (object[] unit in new[] { new[] { wheel, again.UnitOf("K1_Kolo") }, new[] { battery, again.UnitOf("S_Akumulator") } })
 		{
 			foreach (string field in new[] { "mAttached", "mStatus", "mStatusType", "mStatusBaseType" })
 				Assert.Equal(Session.Of(unit[0], field).ToString(), Session.Of(unit[1], field).ToString());

@@ -79,6 +79,15 @@ public class Session
 		return value;
 	}
 
+	// The unit of the car in service with this object name
+	public object UnitOf(string name)
+	{
+		foreach (object unit in (System.Collections.IList)Get("Player", "mCar.mUnits"))
+			if ((string)Of(unit, "name") == name)
+				return unit;
+		return null;
+	}
+
 	public int Int(string type, string path)
 	{
 		return Convert.ToInt32(Get(type, path));
